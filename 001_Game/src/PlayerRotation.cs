@@ -4,7 +4,7 @@ public class PlayerRotation : MonoBehaviour
 {
         public float speed;
 
-        public void ApplyPlayerRotation(Vector2 axes, bool forceMode)
+        public void ApplyPlayerRotation(Vector2 axes, bool forceMode = false)
         {
                 // Atan2(x, -y) gives the yaw in degrees; the -90 offset turns the model to face
                 // that way. Example: axes (1,0) gives 90, so yaw 0.
