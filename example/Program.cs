@@ -1,0 +1,28 @@
+// The start: `dotnet run --project example` plays the game's scene, `-- 002` the effects scene of
+// 002_part. Commands come a line at a time on standard input (see README.md).
+using System;
+
+namespace Example
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            bool effects = args.Length > 0 && (args[0] == "002" || args[0] == "effects");
+            Host host = new Host(Console.Out, effects);
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                // A piped session echoes its commands, so that the output reads as a transcript.
+                if (Console.IsInputRedirected)
+                {
+                    Console.WriteLine("> " + line);
+                }
+                if (!host.Run(line))
+                {
+                    break;
+                }
+            }
+        }
+    }
+}
