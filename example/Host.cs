@@ -83,6 +83,9 @@ namespace Example
                     case "contact":
                         Touch(words);
                         break;
+                    case "set":
+                        Set(words);
+                        break;
                     case "press":
                         Press(words);
                         break;
@@ -102,18 +105,32 @@ namespace Example
             return true;
         }
 
-        // A touch on the button of that ClickType; it misses a button whose collider is off.
+        // A touch on the button of that ClickType; it misses a button that is hidden or whose
+        // collider is off. A button just shown is touched after the frame that first draws it.
         void Click(string name)
         {
             ClickType type = (ClickType)Enum.Parse(typeof(ClickType), name, true);
-            foreach (ClickManager button in Components<ClickManager>(true))
+            foreach (ClickManager button in Components<ClickManager>(false))
             {
                 if (button.clickType == type)
                 {
                     Collider collider = button.GetComponent<Collider>();
+                    if (!button.gameObject.activeInHierarchy)
+                    {
+                        output.WriteLine(button.name + " is not on the screen");
+                        return;
+                    }
+                    if (typeof(ClickManager).GetField("guiManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button) == null)
+                    {
+                        Engine.RunFrame(FrameSeconds);
+                    }
                     if (collider != null && !collider.enabled)
                     {
                         output.WriteLine(button.name + " is disabled");
+                    }
+                    else if ((bool)typeof(ClickManager).GetField("justClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button))
+                    {
+                        output.WriteLine(button.name + " is locked for 2 s of game time after its last click");
                     }
                     else
                     {
@@ -122,7 +139,7 @@ namespace Example
                     return;
                 }
             }
-            output.WriteLine("no active button " + name);
+            output.WriteLine("no button " + name);
         }
 
         // What an NGUI button wired in the inspector calls: `call GameManager.InterviewDay`. A
@@ -130,18 +147,7 @@ namespace Example
         void Call(string[] words)
         {
             string[] target = words[1].Split('.');
-            Component component = null;
-            foreach (Component candidate in Components<Component>(false))
-            {
-                if (candidate.GetType().Name == target[0] && (component == null || (!component.gameObject.activeInHierarchy && candidate.gameObject.activeInHierarchy)))
-                {
-                    component = candidate;
-                }
-            }
-            if (component == null)
-            {
-                throw new ArgumentException("no component " + target[0]);
-            }
+            Component component = Named(target[0]);
             MethodInfo method = Array.Find(component.GetType().GetMethods(), m => m.Name == target[1] && m.GetParameters().Length == words.Length - 2);
             if (method == null)
             {
@@ -151,8 +157,7 @@ namespace Example
             object[] values = new object[parameters.Length];
             for (int i = 0; i < values.Length; i++)
             {
-                Type type = parameters[i].ParameterType;
-                values[i] = type.IsEnum ? Enum.Parse(type, words[i + 2], true) : Convert.ChangeType(words[i + 2], type, CultureInfo.InvariantCulture);
+                values[i] = Value(words[i + 2], parameters[i].ParameterType);
             }
             object result = method.Invoke(component, values);
             if (result is IEnumerator routine)
@@ -163,6 +168,42 @@ namespace Example
             {
                 output.WriteLine(result);
             }
+        }
+
+        // The inspector in play mode: `set MatchManager.homeScore 2` edits a public field.
+        void Set(string[] words)
+        {
+            string[] target = words[1].Split('.');
+            Component component = Named(target[0]);
+            FieldInfo field = component.GetType().GetField(target[1]);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + words[1]);
+            }
+            field.SetValue(component, Value(words[2], field.FieldType));
+        }
+
+        // The first component of that type, an active one if there is one.
+        static Component Named(string typeName)
+        {
+            Component component = null;
+            foreach (Component candidate in Components<Component>(false))
+            {
+                if (candidate.GetType().Name == typeName && (component == null || (!component.gameObject.activeInHierarchy && candidate.gameObject.activeInHierarchy)))
+                {
+                    component = candidate;
+                }
+            }
+            if (component == null)
+            {
+                throw new ArgumentException("no component " + typeName);
+            }
+            return component;
+        }
+
+        static object Value(string word, Type type)
+        {
+            return type.IsEnum ? Enum.Parse(type, word, true) : Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
         }
 
         // `trigger X` / `contact X`: the physics engine's OnTriggerEnter / OnControllerColliderHit
@@ -271,6 +312,12 @@ namespace Example
                     text.Append(shown.name + ": " + string.Join("; ", parts) + "\n");
                 }
             }
+            GameManager game = GameManager.instance;
+            if (game.SelectUniformsObject.activeInHierarchy)
+            {
+                text.Append("HomeKit: " + Kit(game.HomeMaterialCorA, game.HomeMaterialCorB, game.HomeMaterialCorC) + "\n");
+                text.Append("AwayKit: " + Kit(game.AwayMaterialCorA, game.AwayMaterialCorB, game.AwayMaterialCorC) + "\n");
+            }
             return text + "coins: " + StoreInventory.GetItemBalance("currency_main") + "\n";
         }
 
@@ -286,6 +333,12 @@ namespace Example
                 }
             }
             return text.ToString();
+        }
+
+        // The colours of a kit's three materials, as the uniform selection shows them.
+        static string Kit(params Material[] materials)
+        {
+            return string.Join(" ", Array.ConvertAll(materials, m => string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", m.color.r, m.color.g, m.color.b)));
         }
 
         static string Worn(GameObject[] parts)

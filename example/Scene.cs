@@ -103,13 +103,16 @@ namespace Example
             gui.panelsBackgroundForAds = Panel("BackgroundForAds", ui);
             gui.panelsWaitNewspaper = Panel("WaitNewspaper", ui);
             named["HUD"] = Child("HUD", ui, Vector3.zero);
-            // The buttons stay active whatever panel is shown, so `click` reaches each of them
-            // (FootzapReply runs as a coroutine of its button); a button is off when its
-            // collider is, as a touch would miss it.
+            // The buttons stay active whatever panel is shown, so `click` reaches each of them;
+            // a button is off when its collider is, as a touch would miss it. Two kinds sit on
+            // their panels, as the code expects: the notification's close button, whose lock ClickManager.OnEnable ends
+            // when the window opens again (the window pauses time, so it can always be closed),
+            // and the Footzap answers, whose reply stops when the chat is hidden.
             GameObject buttons = Child("Buttons", ui, Vector3.zero);
             foreach (ClickType type in Enum.GetValues(typeof(ClickType)))
             {
-                GameObject button = named["Button" + type] = Child("Button" + type, buttons, Vector3.zero);
+                string panel = type == ClickType.CloseNotification ? "NotificationWindow" : type.ToString().StartsWith("FootzapAnswer") ? "Footzap" : null;
+                GameObject button = named["Button" + type] = Child("Button" + type, panel == null ? buttons : named[panel], Vector3.zero);
                 button.AddComponent<Collider>();
                 button.AddComponent<ClickManager>().clickType = type;
             }
@@ -284,9 +287,11 @@ namespace Example
         // of the sizes above (elements named by field and index, e.g. LeagueStandingTeams3).
         static void Fill(Component owner)
         {
-            List<FieldInfo> fields = new List<FieldInfo>(owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance));
-            // Single objects first, so that arrays find the objects they are placed under.
-            fields.Sort((a, b) => a.FieldType.IsArray.CompareTo(b.FieldType.IsArray));
+            // Single objects first, in the order they are declared, so that the later ones find
+            // the objects they are placed under.
+            FieldInfo[] all = owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
+            List<FieldInfo> fields = new List<FieldInfo>(Array.FindAll(all, field => !field.FieldType.IsArray));
+            fields.AddRange(Array.FindAll(all, field => field.FieldType.IsArray));
             foreach (FieldInfo field in fields)
             {
                 if (field.GetValue(owner) != null)
