@@ -1903,7 +1903,7 @@ public class NewsManager : MonoBehaviour {
 		}
 
 		// The league name comes from PlayerLeagueID, whatever leagueID was passed in.
-		newsWithCustomField = newsWithCustomField.Replace("leaguename",dataManager.Leagues()[dataManager.PlayerLeagueID()].ToString());
+		newsWithCustomField = newsWithCustomField.Replace("leaguename",dataManager.Leagues()[dataManager.PlayerLeagueID()].LeagueName);
 		newsWithCustomField = newsWithCustomField.Replace("leagueroundsplayed",dataManager.GetMatchesPlayed(leagueID).ToString());
 
 		// Current-match tokens are filled only while currentHomeTeam is below 99; otherwise they
