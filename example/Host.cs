@@ -110,36 +110,33 @@ namespace Example
         void Click(string name)
         {
             ClickType type = (ClickType)Enum.Parse(typeof(ClickType), name, true);
-            foreach (ClickManager button in Components<ClickManager>(false))
+            ClickManager button = Components<ClickManager>(false).Find(candidate => candidate.clickType == type);
+            if (!button.gameObject.activeInHierarchy)
             {
-                if (button.clickType == type)
-                {
-                    Collider collider = button.GetComponent<Collider>();
-                    if (!button.gameObject.activeInHierarchy)
-                    {
-                        output.WriteLine(button.name + " is not on the screen");
-                        return;
-                    }
-                    if (typeof(ClickManager).GetField("guiManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button) == null)
-                    {
-                        Engine.RunFrame(FrameSeconds);
-                    }
-                    if (collider != null && !collider.enabled)
-                    {
-                        output.WriteLine(button.name + " is disabled");
-                    }
-                    else if ((bool)typeof(ClickManager).GetField("justClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button))
-                    {
-                        output.WriteLine(button.name + " is locked for 2 s of game time after its last click");
-                    }
-                    else
-                    {
-                        button.ClickAction();
-                    }
-                    return;
-                }
+                output.WriteLine(button.name + " is not on the screen");
+                return;
             }
-            output.WriteLine("no button " + name);
+            if (Private(button, "guiManager") == null)
+            {
+                Engine.RunFrame(FrameSeconds);
+            }
+            if (!button.GetComponent<Collider>().enabled)
+            {
+                output.WriteLine(button.name + " is disabled");
+            }
+            else if ((bool)Private(button, "justClick"))
+            {
+                output.WriteLine(button.name + " is locked for 2 s of game time after its last click");
+            }
+            else
+            {
+                button.ClickAction();
+            }
+        }
+
+        static object Private(ClickManager button, string field)
+        {
+            return typeof(ClickManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button);
         }
 
         // What an NGUI button wired in the inspector calls: `call GameManager.InterviewDay`. A

@@ -22,8 +22,9 @@ namespace Example
             { "PlayerStatsTrophySprites", 21 }, { "Cenarios", 2 }, { "newsPhotos", 3 }, { "ContactPictures", 3 }
         };
 
-        // Where the object made for an empty field goes: the first prefix that starts the field's
-        // name gives its parent, a panel (named by its GameState) or an object made before it.
+        // Where the object made for an empty field goes: "XLabel" in the object X when there is
+        // one, "XOption" on the button of X, else the first prefix here that starts the field's
+        // name gives the parent, a panel (named by its GameState) or an object made before it.
         static readonly string[] places =
         {
             "CupTablesObject:Championships", "LeagueCalendarObject:Championships", "LeagueCalendar:LeagueCalendarObject",
@@ -31,10 +32,7 @@ namespace Example
             "Relation:Relations", "JoysticObjectHome:JoysticObject", "JoysticObjectAway:JoysticObject",
             "JoysticObjectTraining:InTraining", "TrainingTime:InTraining", "JoysticObject:UI", "MatchStats:MatchStats",
             "MatchOpening:MatchOpening", "Match:Scoreboard", "Notification:NotificationWindow", "Footagram:Footagram",
-            "FootzapAnswerAOption:ButtonFootzapAnswerA", "FootzapAnswerBOption:ButtonFootzapAnswerB",
-            "FootzapAnswerCOption:ButtonFootzapAnswerC", "FootzapAnswerALabel:FootzapAnswerA",
-            "FootzapAnswerBLabel:FootzapAnswerB", "FootzapMessageALabel:FootzapMessageA",
-            "FootzapMessageBLabel:FootzapMessageB", "Footzap:Footzap", "Footinder:Footinder", "Currency:HUD",
+            "Footzap:Footzap", "Footinder:Footinder", "Currency:HUD",
             "EnergySlider:HUD", "FadigaSlider:HUD", "Interview:Interview", "Footbank:Payments",
             "PlayerStats:PlayerStats", "TrainingResult:TrainingFeedback", "TeamContract:TeamContract",
             "PlayerCustomizationName:CustomCharacter", "UniformSelection:UniformSelection", "StoreProduct:MarketStore",
@@ -298,11 +296,13 @@ namespace Example
                 {
                     continue;
                 }
-                GameObject parent = owner.gameObject;
+                string name = field.Name;
+                string inside = name.EndsWith("Label") ? name.Substring(0, name.Length - 5) : name.EndsWith("Option") ? "Button" + name.Substring(0, name.Length - 6) : string.Empty;
+                GameObject parent = named.ContainsKey(inside) ? named[inside] : owner.gameObject;
                 foreach (string place in places)
                 {
                     string[] pair = place.Split(':');
-                    if (field.Name.StartsWith(pair[0]))
+                    if (parent == owner.gameObject && name.StartsWith(pair[0]))
                     {
                         parent = named[pair[1]];
                         break;
@@ -310,14 +310,14 @@ namespace Example
                 }
                 if (!field.FieldType.IsArray)
                 {
-                    field.SetValue(owner, Make(field.FieldType, field.Name, parent));
+                    field.SetValue(owner, Make(field.FieldType, name, parent));
                 }
-                else if (sizes.ContainsKey(field.Name))
+                else if (sizes.ContainsKey(name))
                 {
-                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), sizes[field.Name]);
+                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), sizes[name]);
                     for (int i = 0; i < array.Length; i++)
                     {
-                        array.SetValue(Make(field.FieldType.GetElementType(), field.Name + i, parent), i);
+                        array.SetValue(Make(field.FieldType.GetElementType(), name + i, parent), i);
                     }
                     field.SetValue(owner, array);
                 }
@@ -332,8 +332,7 @@ namespace Example
             }
             if (typeof(Component).IsAssignableFrom(type))
             {
-                GameObject made = Child(name, parent, Vector3.zero);
-                return type == typeof(Transform) ? made.transform : made.AddComponent(type);
+                return Child(name, parent, Vector3.zero).AddComponent(type);
             }
             if (type == typeof(Material) || type == typeof(Texture))
             {
