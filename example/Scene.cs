@@ -103,9 +103,10 @@ namespace Example
             named["HUD"] = Child("HUD", ui, Vector3.zero);
             // The buttons stay active whatever panel is shown, so `click` reaches each of them;
             // a button is off when its collider is, as a touch would miss it. Two kinds sit on
-            // their panels, as the code expects: the notification's close button, whose lock ClickManager.OnEnable ends
-            // when the window opens again (the window pauses time, so it can always be closed),
-            // and the Footzap answers, whose reply stops when the chat is hidden.
+            // their panels, as the code expects: the notification's close button, whose lock
+            // ClickManager.OnEnable ends when the window opens again (the window pauses time, so
+            // it can always be closed), and the Footzap answers, whose reply stops when the chat
+            // is hidden.
             GameObject buttons = Child("Buttons", ui, Vector3.zero);
             foreach (ClickType type in Enum.GetValues(typeof(ClickType)))
             {
