@@ -83,9 +83,6 @@ namespace Example
                     case "contact":
                         Touch(words);
                         break;
-                    case "set":
-                        Set(words);
-                        break;
                     case "press":
                         Press(words);
                         break;
@@ -165,19 +162,6 @@ namespace Example
             {
                 output.WriteLine(result);
             }
-        }
-
-        // The inspector in play mode: `set MatchManager.homeScore 2` edits a public field.
-        void Set(string[] words)
-        {
-            string[] target = words[1].Split('.');
-            Component component = Named(target[0]);
-            FieldInfo field = component.GetType().GetField(target[1]);
-            if (field == null)
-            {
-                throw new ArgumentException("no field " + words[1]);
-            }
-            field.SetValue(component, Value(words[2], field.FieldType));
         }
 
         // The first component of that type, an active one if there is one.

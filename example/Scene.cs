@@ -159,9 +159,12 @@ namespace Example
                 gui.PlayerStatsTrophySprites[i].spriteName = "trophy" + i;
             }
             gui.PlayerCustomizationName.text = "Player";
-            foreach (GameObject joystick in new[] { gui.JoysticObjectHome, gui.JoysticObjectAway, gui.JoysticObjectTraining })
+            // Each pad moves its character, as the plug-in's direct action is set in the inspector.
+            GameObject[] steered = { game.characterBehaviourHome.gameObject, game.characterBehaviourAway.gameObject, game.characterBehaviourTraining };
+            GameObject[] joysticks = { gui.JoysticObjectHome, gui.JoysticObjectAway, gui.JoysticObjectTraining };
+            for (int i = 0; i < 3; i++)
             {
-                Child(joystick.name + "Pad", joystick, Vector3.zero).AddComponent<ETCDPad>();
+                Child(joysticks[i].name + "Pad", joysticks[i], Vector3.zero).AddComponent<ETCDPad>().directTransform = steered[i].transform;
             }
             gui.JoysticObjectHome.SetActive(false);
             gui.JoysticObjectAway.SetActive(false);
@@ -185,10 +188,13 @@ namespace Example
             Vector3[] spots = { new Vector3(0, 0, -10), new Vector3(-3, 0, -6), new Vector3(3, 0, -6), new Vector3(0, 0, -2), new Vector3(-4, 0, -3), new Vector3(4, 0, -3) };
             game.HomeTeam = new GameObject[6];
             game.AwayTeam = new GameObject[6];
+            // The teams stand outside the match logic: OpenMatch readies and tints them (through
+            // GetComponentInChildren, which skips inactive objects) before StartMatch shows it.
+            GameObject teams = Root("Teams");
             for (int i = 0; i < 6; i++)
             {
-                game.HomeTeam[i] = Player("Home" + i, field, spots[i] + new Vector3(0, 0.66f, 0));
-                game.AwayTeam[i] = Player("Away" + i, field, -spots[i] + new Vector3(0, 0.66f, 0));
+                game.HomeTeam[i] = Player("Home" + i, teams, spots[i] + new Vector3(0, 0.66f, 0));
+                game.AwayTeam[i] = Player("Away" + i, teams, -spots[i] + new Vector3(0, 0.66f, 0));
             }
             game.characterBehaviour = game.characterBehaviourHome = game.HomeTeam[3].GetComponent<SoccerPlayerBehaviour>();
             game.characterBehaviourAway = game.AwayTeam[3].GetComponent<SoccerPlayerBehaviour>();

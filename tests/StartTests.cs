@@ -6,90 +6,9 @@ using UnityEngine;
 using Xunit;
 
 // The game's jobs, driven through the start as its console drives them: clicks, calls, triggers,
-// contacts and time on the scene that example/ builds. The match itself (job 8) is tested with
-// SoccerPlayerBehaviour; where a job follows a match, the match is stood in for by its result
-// set in MatchManager and its two EndPeriod calls, as RunTimer makes them.
-public class StartTests
+// contacts and time on the scene that example/ builds. The match itself (job 8) has its own tests.
+public class StartTests : JobTest
 {
-    readonly StringWriter log = new StringWriter();
-    Host host;
-
-    public StartTests()
-    {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-        PlayerPrefs.DeleteAll();
-        UnityEngine.Random.InitState(7);
-        Restart();
-    }
-
-    static GameManager Game { get { return GameManager.instance; } }
-    static DataManager Data { get { return DataManager.instance; } }
-    static GameState State { get { return GUIManager.instance.gameState; } }
-    static int Coins { get { return StoreInventory.GetItemBalance("currency_main"); } }
-
-    // The program started again on the same PlayerPrefs.
-    void Restart()
-    {
-        host = new Host(log, false, true);
-    }
-
-    void Run(params string[] lines)
-    {
-        foreach (string line in lines)
-        {
-            host.Run(line);
-        }
-    }
-
-    static string Text(string name)
-    {
-        return Host.Find(name).GetComponent<UILabel>().text;
-    }
-
-    static bool Shown(string name)
-    {
-        return Host.Find(name).activeInHierarchy;
-    }
-
-    // A new career in league 3 on its first offer; the tables after the league intro.
-    void NewCareer()
-    {
-        Run("click NewGame", "click TeamSelection", "click SelectLeague3", "click AcceptContract", "wait 3.5");
-    }
-
-    // The player's match found and ended with that score.
-    void PlayMatch(int home, int away)
-    {
-        Run("click UniformSelection");
-        int pro = Game.currentHomeTeam == Data.PlayerTeamID() ? home : away;
-        Run("set MatchManager.homeScore " + home, "set MatchManager.awayScore " + away, "set MatchManager.characterGoals " + pro,
-            "set MatchManager.characterGoalsPro " + pro, "set MatchManager.characterGoalsCon " + (home + away - pro),
-            "call MatchManager.EndPeriod", "call MatchManager.EndPeriod");
-    }
-
-    static void Near(float[] expected, float[] actual)
-    {
-        for (int i = 0; i < expected.Length; i++)
-        {
-            Assert.True(Math.Abs(expected[i] - actual[i]) < 1e-4f, "relation " + i + ": expected " + expected[i] + ", got " + actual[i]);
-        }
-    }
-
-    static float[] Plus(float[] relations, float[] impact)
-    {
-        float[] sum = new float[relations.Length];
-        for (int i = 0; i < sum.Length; i++)
-        {
-            sum[i] = Mathf.Clamp01(relations[i] + impact[i]);
-        }
-        return sum;
-    }
-
-    static NewsManager.News News(string label)
-    {
-        return NewsManager.instance.NewsList().Find(news => news.NewsKey == Text(label));
-    }
-
     [Fact]
     public void Job1StartShowsTheMenuWithContinueOffAndTheStoreDetail()
     {

@@ -29,11 +29,33 @@ public class ETCDPad : MonoBehaviour
     // -1, 0 or 1: left or right held, and down or up held.
     public int horizontal;
     public int vertical;
+
+    // What the pad moves while it is registered, as the plug-in's direct action does: up is -x,
+    // down +x, left -z, right +z, at each axis' sensitivity in units a second.
+    public Transform directTransform;
+
+    void Update()
+    {
+        if (directTransform == null || !ETCInput.controls.Contains(this))
+        {
+            return;
+        }
+        Vector3 move = new Vector3(-vertical * ETCInput.Sensitivity(verticalAxisName), 0, horizontal * ETCInput.Sensitivity(horizontalAxisName)) * Time.deltaTime;
+        CharacterController controller = directTransform.GetComponent<CharacterController>();
+        if (controller != null)
+        {
+            controller.Move(move);
+        }
+        else
+        {
+            directTransform.position = directTransform.position + move;
+        }
+    }
 }
 
 public class ETCInput
 {
-    static readonly List<ETCDPad> controls = new List<ETCDPad>();
+    internal static readonly List<ETCDPad> controls = new List<ETCDPad>();
     static readonly Dictionary<string, float> sensitivities = new Dictionary<string, float>();
 
     // A null control, as GetComponentInChildren gives for an inactive joystick, is ignored.
@@ -56,6 +78,11 @@ public class ETCInput
     public static void SetAxisSensitivity(string axisName, float sensitivity)
     {
         sensitivities[axisName] = sensitivity;
+    }
+
+    internal static float Sensitivity(string axisName)
+    {
+        return sensitivities.TryGetValue(axisName, out float sensitivity) ? sensitivity : 1f;
     }
 
     public static bool GetAxisPressedUp(string axisName)
@@ -82,6 +109,10 @@ public class ETCInput
     {
         foreach (ETCDPad control in controls)
         {
+            if (!control)
+            {
+                continue;
+            }
             if (horizontal && control.horizontalAxisName == axisName && control.horizontal == direction)
             {
                 return true;

@@ -211,6 +211,8 @@ namespace UnityEngine
         // 1 for zero and positive values, -1 for negative ones.
         public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
+        public static float Min(float a, float b) { return a < b ? a : b; }
+
         public static float Clamp01(float value) { return value < 0f ? 0f : (value > 1f ? 1f : value); }
 
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
