@@ -415,7 +415,14 @@ public class StartTests : JobTest
         Assert.Equal(0, Coins);
         Assert.Equal(0, StoreInventory.GetItemBalance("no_ads"));
         Assert.False(Shown("PanelNotificationWindow"));
-        Run("click CloseMarketPurchase");
+        // Only a purchase the test itself has the billing stand-in approve pays, and is thanked for.
+        MarketBilling.ApproveNextPurchase();
+        Run("wait 2", "click MarketPurchaseA", "wait 0.2");
+        Assert.Equal(10000, Coins);
+        Assert.Equal("Thank you! Your purchase was successful.", Text("NotificationWindowMessageLabel"));
+        // The thanks pause the game, so the balance shows once they are closed.
+        Run("click CloseNotification", "click CloseMarketPurchase", "wait 0.2");
+        Assert.Equal("$ 10000", Text("CurrencyLabel"));
         Assert.False(Shown("PanelMarketStore"));
     }
 
