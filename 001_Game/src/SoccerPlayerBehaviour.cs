@@ -98,7 +98,7 @@ public class SoccerPlayerBehaviour : MonoBehaviour
             }
             else
             {
-                MoveTowards(transform.parent == null ? startPosition : transform.parent.position + startPosition, SoccerPlayerSpeed);
+                MoveTowards(StartWorldPosition(), SoccerPlayerSpeed);
             }
         }
 
@@ -190,7 +190,7 @@ public class SoccerPlayerBehaviour : MonoBehaviour
     {
         float[] offsets = { 0f, -1.5f, 1.5f };
         Vector3 across = Vector3.Cross(Vector3.up, attackGoalPosition - ownGoalPosition).normalized;
-        Vector3 target = (transform.parent == null ? startPosition : transform.parent.position + startPosition) + across * offsets[triggerID];
+        Vector3 target = StartWorldPosition() + across * offsets[triggerID];
         GetComponent<CharacterController>().Move(target - transform.position);
     }
 
@@ -354,6 +354,12 @@ public class SoccerPlayerBehaviour : MonoBehaviour
             soccerPlayerRotation.ApplyPlayerRotation(new Vector2(targetMove.normalized.z, targetMove.normalized.x));
         }
         GetComponent<CharacterController>().Move(targetMove);
+    }
+
+    // Where SetStartPosition puts the player, in world space.
+    Vector3 StartWorldPosition()
+    {
+        return transform.parent == null ? startPosition : transform.parent.position + startPosition;
     }
 
     GameObject[] Team()

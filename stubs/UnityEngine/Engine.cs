@@ -23,7 +23,9 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (MonoBehaviour behaviour in LiveBehaviours())
+            // One list serves both passes: a script that goes live during them starts next frame.
+            List<MonoBehaviour> live = LiveBehaviours();
+            foreach (MonoBehaviour behaviour in live)
             {
                 if (behaviour.live && !behaviour.started)
                 {
@@ -31,7 +33,7 @@ namespace UnityEngine
                     Call(behaviour, "Start");
                 }
             }
-            foreach (MonoBehaviour behaviour in LiveBehaviours())
+            foreach (MonoBehaviour behaviour in live)
             {
                 if (behaviour.live && behaviour.started)
                 {
@@ -169,7 +171,7 @@ namespace UnityEngine
             bool active = gameObject.activeInHierarchy;
             foreach (Component component in gameObject.components.ToArray())
             {
-                if (!(component is MonoBehaviour behaviour) || behaviour.owner != gameObject)
+                if (!(component is MonoBehaviour behaviour))
                 {
                     continue;
                 }
