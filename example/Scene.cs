@@ -210,10 +210,13 @@ namespace Example
                 trigger.limitType = limit;
                 trigger.ballCollider = ball.GetComponent<Collider>();
             }
+            // Zone 0 is the middle; GoalKeeperTrigger sends its keeper to the left for zone 1 and to
+            // the right for zone 2, as it faces the goal it attacks (west and east for home).
+            float[] across = { 0, -2.5f, 2.5f };
             for (int i = 0; i < 6; i++)
             {
                 bool south = i < 3;
-                GameObject zone = Child("GoalkeeperZone" + (south ? "Sul" : "Norte") + i % 3, field, new Vector3((i % 3 - 1) * 2.5f, 0, south ? -9.5f : 9.5f));
+                GameObject zone = Child("GoalkeeperZone" + (south ? "Sul" : "Norte") + i % 3, field, new Vector3(across[i % 3] * (south ? 1 : -1), 0, south ? -9.5f : 9.5f));
                 zone.AddComponent<Collider>().size = new Vector3(2.5f, 4, 3);
                 GoalkeeperTrigger keeper = zone.AddComponent<GoalkeeperTrigger>();
                 keeper.triggerID = i % 3;

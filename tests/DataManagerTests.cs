@@ -33,17 +33,19 @@ public class DataManagerTests
         }
         Assert.Equal("end", calendar[43].Competition);
 
-        // The other weeks: L1, W1, L2, W2 ... L18, W18, then one week without matches (42).
+        // The other weeks: L1, W1, L2, W2 ... L18, W18, then league round 19, without fixtures (42).
         List<string> expected = new List<string>();
         for (int round = 1; round <= 18; round++)
         {
             expected.Add("league" + round);
             expected.Add("world" + round);
         }
-        expected.Add("rest0");
+        expected.Add("league19");
         List<string> actual = calendar.Take(43).Where(c => c.Competition != "cup").Select(c => c.Competition + c.Round).ToList();
         Assert.Equal(expected, actual);
         Assert.Equal("world18", calendar[40].Competition + calendar[40].Round);
+        // Every week is one the game's code handles.
+        Assert.All(calendar, c => Assert.Contains(c.Competition, new[] { "league", "world", "cup", "end" }));
     }
 
     [Fact]

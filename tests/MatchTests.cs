@@ -94,6 +94,21 @@ public class MatchTests : JobTest
     }
 
     [Fact]
+    public void AKeeperGoesIntoTheSideZoneOfItsGoalThatTheBallEnters()
+    {
+        NewCareer();
+        StartMatch();
+        foreach (string zone in new[] { "GoalkeeperZoneSul1", "GoalkeeperZoneNorte2" })
+        {
+            Run("trigger " + zone);
+            GameObject keeper = zone.Contains("Sul") ? Game.HomeTeam[0] : Game.AwayTeam[0];
+            Vector3 zonePosition = Example.Host.Find(zone).transform.position;
+            Assert.NotEqual(0f, zonePosition.x);
+            Assert.InRange(keeper.transform.position.x, zonePosition.x - 1.25f, zonePosition.x + 1.25f);
+        }
+    }
+
+    [Fact]
     public void ATiredPlayerIsSubstitutedAndTheMatchIsWatchedFast()
     {
         NewCareer();

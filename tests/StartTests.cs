@@ -67,7 +67,9 @@ public class StartTests : JobTest
     [Fact]
     public void Job4ALeagueGivesContractOffersAndAcceptingSavesTheCareer()
     {
-        Run("click NewGame", "click TeamSelection", "click SelectLeague3");
+        // Offers browsed in another league first: the new list starts again at its offer 0.
+        Run("click NewGame", "click TeamSelection", "click SelectLeague7", "click NextContract", "wait 2", "click NextContract");
+        Run("click TeamSelection", "click SelectLeague3");
         Assert.Equal(GameState.TeamContract, State);
         Assert.Equal(Data.Leagues()[3].LeagueName, Text("TeamContractLeagueNameLabel"));
         Assert.Equal(Game.ContractInfos[0].TeamName, Text("TeamContractTeamNameLabel"));

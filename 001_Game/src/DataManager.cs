@@ -84,8 +84,8 @@ public class DataManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// One week of the season. Competition is "league", "cup", "world", "end" or "rest" (a week
-	/// without matches); Round counts from 1 within each competition.
+	/// One week of the season. Competition is "league", "cup", "world" or "end"; Round counts
+	/// from 1 within each competition.
 	/// </summary>
 	public class CompetitionCalendar {
 		public int Week{ get; set; }
@@ -316,7 +316,7 @@ public class DataManager : MonoBehaviour {
 	/// The season's 44 weeks, indexed by Week() - 1. Cup rounds 1 to 6 fall in weeks 7, 15, 22,
 	/// 29, 36 and 43, and "end" in week 44. The other weeks alternate league and world rounds,
 	/// league first (L1, W1, L2, W2...), until both have had their 18 rounds in week 41; week 42,
-	/// the one left over, is a week without matches ("rest").
+	/// the one left over, is league round 19, which has no fixtures.
 	/// </summary>
 	public List<CompetitionCalendar> CompetitionsCalendar(){
 		List<CompetitionCalendar> calendar = new List<CompetitionCalendar>();
@@ -330,14 +330,12 @@ public class DataManager : MonoBehaviour {
 				calendar.Add(new CompetitionCalendar{Week = week, Competition = "end", Round = 1});
 			}else if(cupRound > 0){
 				calendar.Add(new CompetitionCalendar{Week = week, Competition = "cup", Round = cupRound});
-			}else if(leagueRound < 18 && leagueRound == worldRound){
+			}else if(leagueRound == worldRound){
 				leagueRound++;
 				calendar.Add(new CompetitionCalendar{Week = week, Competition = "league", Round = leagueRound});
-			}else if(worldRound < 18){
+			}else{
 				worldRound++;
 				calendar.Add(new CompetitionCalendar{Week = week, Competition = "world", Round = worldRound});
-			}else{
-				calendar.Add(new CompetitionCalendar{Week = week, Competition = "rest", Round = 0});
 			}
 		}
 		return calendar;

@@ -906,9 +906,10 @@ public class GameManager : MonoBehaviour
 
     public void GenerateContractOffers()
     {
-        // Only the offer list is cleared. The TeamContract*ID and LeagueContractID lists keep
-        // their entries between calls, and ids already present are skipped.
+        // The offer list is cleared and browsing starts again at offer 0. The TeamContract*ID and
+        // LeagueContractID lists keep their entries between calls, and ids already present are skipped.
         ContractInfos.Clear();
+        ContractCount = 0;
         
         //if the player selected a league on the HomeScene
         //Gera uma lista de Times para as ofertas de acordo com a primeira temtativa jogável de liga
