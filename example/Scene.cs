@@ -261,11 +261,7 @@ namespace Example
                     }
                     trainingLevel.characterPosition = parts["CharacterPosition"].transform;
                     trainingLevel.ballPosition = parts["BallPosition"].transform;
-                    // The passer launches to the character; the forward shoots at the goal it attacks.
-                    if (parts.ContainsKey("Passer"))
-                    {
-                        parts["Passer"].GetComponent<TrainingObject>().shotTarget = trainingLevel.characterPosition;
-                    }
+                    // The forward shoots at the goal it attacks.
                     if (parts.ContainsKey("Forward"))
                     {
                         parts["Forward"].GetComponent<TrainingObject>().shotTarget = parts["OpponentGoal"].transform;

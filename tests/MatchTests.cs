@@ -18,6 +18,7 @@ public class MatchTests : JobTest
 
     string Character { get { return home ? "Home3" : "Away3"; } }
     string GoalFor { get { return home ? "GolNorte" : "GolSul"; } }
+    string GoalAgainst { get { return home ? "GolSul" : "GolNorte"; } }
 
     [Fact]
     public void Job8AMatchRunsFromKickOffToTheNewspaper()
@@ -36,6 +37,10 @@ public class MatchTests : JobTest
         Run("click PreviousGUI", "contact " + Character, "trigger " + GoalFor, "wait 6.5");
         Assert.Equal(home ? "1-0" : "0-1", Text("MatchScoreboardLabel"));
         Assert.Equal(1, Data.PlayerGoals());
+        // The character's own goal counts for the other side and is not the character's goal.
+        Run("contact " + Character, "trigger " + GoalAgainst, "wait 6.5", "contact " + Character, "trigger " + GoalFor, "wait 6.5");
+        Assert.Equal(home ? "2-1" : "1-2", Text("MatchScoreboardLabel"));
+        Assert.Equal(2, Data.PlayerGoals());
         Run("wait 90");
         Assert.Equal(GameState.MatchHalfTime, State);
         Assert.Equal(Data.Teams(99)[Game.currentHomeTeam].TeamName, Text("MatchStatsHomeLabel5"));
@@ -43,10 +48,10 @@ public class MatchTests : JobTest
         Assert.Equal(GameState.MatchPlay, State);
         Run("wait 90");
         Assert.Equal(GameState.MatchEnd, State);
-        Assert.Equal(home ? "1" : "0", Text("MatchStatsHomeLabel0"));
+        Assert.Equal(home ? "2" : "1", Text("MatchStatsHomeLabel0"));
         Assert.Equal(1, Data.Matches(3)[Game.currentMatchID].Played);
-        // A goal (25), no goal against (defense bonus 0) and the win (50).
-        Assert.Equal(75, Data.BonusToPay());
+        // Two goals (2 x 25), a goal against (no defense bonus) and the win (50).
+        Assert.Equal(100, Data.BonusToPay());
         Assert.Equal(1, Data.Day());
         Run("click EndGame", "wait 0.6");
         Assert.Equal(GameState.Newspapper, State);

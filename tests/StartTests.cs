@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Example;
 using Soomla.Store;
@@ -67,9 +68,11 @@ public class StartTests : JobTest
     [Fact]
     public void Job4ALeagueGivesContractOffersAndAcceptingSavesTheCareer()
     {
-        // Offers browsed in another league first: the new list starts again at its offer 0.
-        Run("click NewGame", "click TeamSelection", "click SelectLeague7", "click NextContract", "wait 2", "click NextContract");
+        // Offers browsed first: a new list draws its teams again and starts again at its offer 0.
+        Run("click NewGame", "click TeamSelection", "click SelectLeague3", "click NextContract", "wait 2", "click NextContract");
+        List<string> first = Game.ContractInfos.ConvertAll(offer => offer.TeamName);
         Run("click TeamSelection", "click SelectLeague3");
+        Assert.NotEqual(first, Game.ContractInfos.ConvertAll(offer => offer.TeamName));
         Assert.Equal(GameState.TeamContract, State);
         Assert.Equal(Data.Leagues()[3].LeagueName, Text("TeamContractLeagueNameLabel"));
         Assert.Equal(Game.ContractInfos[0].TeamName, Text("TeamContractTeamNameLabel"));
@@ -310,6 +313,8 @@ public class StartTests : JobTest
         Restart();
         Run("click ContinueGame");
         Assert.Equal(GameState.AwardOpening, State);
+        // A seed whose ten league draws give only four leagues: the offers still find five.
+        UnityEngine.Random.InitState(3);
         Run("wait 3.1", "click UniformSelection");
         Assert.Equal(GameState.TeamContract, State);
         Assert.Equal(7, Game.ContractInfos.Count);
@@ -352,7 +357,12 @@ public class StartTests : JobTest
     public void Job15BTrainingPauseDrillThreePassShotAndPhysio()
     {
         NewCareer();
-        Run("click TrainingMenu", "click StartTraining0", "click CloseNotification", "wait 1", "click TrainingPass", "contact TrainingCharacter");
+        Run("click TrainingMenu", "click StartTraining0", "click CloseNotification", "wait 1");
+        // The passer that keeps the ball close for 30 frames launches it to the character.
+        Game.ballTrainingObject.transform.position = Host.Find("Passer").transform.position + new Vector3(-0.3f, -0.3f, 0);
+        Run("wait 1.6");
+        Assert.Equal(4f, Game.ballTrainingObject.GetComponent<Rigidbody>().velocity.y);
+        Run("click TrainingPass", "contact TrainingCharacter");
         Assert.Equal(new Vector3(0, 3, 11), Game.ballTrainingObject.GetComponent<Rigidbody>().velocity);
         Run("click TrainingShot", "contact TrainingCharacter");
         Assert.Equal(new Vector3(0, 6, 10), Game.ballTrainingObject.GetComponent<Rigidbody>().velocity);

@@ -1269,17 +1269,17 @@ public class GUIManager : MonoBehaviour {
         string minutes = string.Empty;
         string seconds = string.Empty;
 
-        if (intSeconds > 120)
+        if (intSeconds > 119)
         {
             minutes = "02";
-            // Above 120 the seconds are counted from 121. Example: 125 gives "02:04".
-            seconds = (intSeconds - 121 < 10 ? "0" : string.Empty) + (intSeconds - 121).ToString();
+            // From 120 the seconds are counted from 120. Example: 125 gives "02:05".
+            seconds = (intSeconds - 120 < 10 ? "0" : string.Empty) + (intSeconds - 120).ToString();
         }
         else if (intSeconds > 59)
         {
             minutes = "01";
-            // From 60 to 120 the seconds are counted from 61. Example: 75 gives "01:14".
-            seconds = (intSeconds - 61 < 10 ? "0" : string.Empty) + (intSeconds - 61).ToString();
+            // From 60 to 119 the seconds are counted from 60. Example: 75 gives "01:15".
+            seconds = (intSeconds - 60 < 10 ? "0" : string.Empty) + (intSeconds - 60).ToString();
         }
         else if (intSeconds > 0)
         {

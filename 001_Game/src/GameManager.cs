@@ -369,7 +369,7 @@ public class GameManager : MonoBehaviour
         DisableTrainingLevels();
         //ativa o level atual para o jogador experiente
         LoadTrainingLevel();
-        google.service.game.FirebaseAnalytic.Instance().logEvent("start_training", "{\"name\":\"" + dataManager.GetPlayerName() + "\"}");
+        google.service.game.FirebaseAnalytic.Instance().logEvent("start_training", "{\"name\":\"" + dataManager.GetPlayerName().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}");
         }
     }
 
@@ -907,18 +907,23 @@ public class GameManager : MonoBehaviour
     public void GenerateContractOffers()
     {
         // The offer list is cleared and browsing starts again at offer 0. The TeamContract*ID and
-        // LeagueContractID lists keep their entries between calls, and ids already present are skipped.
+        // LeagueContractID lists are cleared too, so each call draws its teams and leagues anew.
         ContractInfos.Clear();
         ContractCount = 0;
+        TeamContractAID.Clear();
+        TeamContractBID.Clear();
+        TeamContractCID.Clear();
+        TeamContractDID.Clear();
+        TeamContractEID.Clear();
+        LeagueContractID.Clear();
         
         //if the player selected a league on the HomeScene
         //Gera uma lista de Times para as ofertas de acordo com a primeira temtativa jogável de liga
         if (dataManager.Week() == 1){
             //WEEK 1 só tem oferta da liga em que o jogador foi escolhido
-            for (int i = 0; i < 10; i++){
+            for (int i = 0; i < 10 || TeamContractAID.Count < 3; i++){
                 // The integer form of Random.Range excludes its maximum, so ids fall in 0 to 8.
-                // Ten draws with duplicates skipped can still leave fewer than 3 distinct ids, in
-                // which case the offer loop below indexes past the end.
+                // Duplicates are skipped, and drawing goes on past ten until the 3 offers have ids.
                 int Team = UnityEngine.Random.Range(0,9);
                 if (!TeamContractAID.Contains(Team)) {
                     TeamContractAID.Add(Team);
@@ -947,7 +952,7 @@ public class GameManager : MonoBehaviour
 
         }else{
             //Gera listas aleatórias de times e ligas para as ofertas
-            for (int i = 0; i < 10; i++){
+            for (int i = 0; i < 10 || TeamContractAID.Count < 2; i++){
                 int Team = UnityEngine.Random.Range(0,9);
                 if (!TeamContractAID.Contains(Team)) {
                     TeamContractAID.Add(Team);
@@ -961,7 +966,7 @@ public class GameManager : MonoBehaviour
                 }
             }
 
-            for (int i = 0; i < 10; i++){                
+            for (int i = 0; i < 10 || TeamContractCID.Count < 2; i++){                
                 int Team = UnityEngine.Random.Range(0,9);
 				if (!TeamContractCID.Contains(Team)) {
                     TeamContractCID.Add(Team);
@@ -983,8 +988,9 @@ public class GameManager : MonoBehaviour
                 }
             }
 			
-			for (int i = 0; i < 10; i++){
-				// League draws also fall in 0 to 8 and are never 9.
+			for (int i = 0; i < 10 || LeagueContractID.Count < 5; i++){
+				// League draws also fall in 0 to 8 and are never 9. Drawing goes on past ten until
+				// the 5 leagues that the offers use are found.
 				int league = UnityEngine.Random.Range(0,9);
 				if(!LeagueContractID.Contains(league)) {
                     LeagueContractID.Add(league);
@@ -1178,7 +1184,7 @@ public class GameManager : MonoBehaviour
         //call player Energy balance update - start the energy slider update Coroutine
         StartCoroutine(guiManager.EnergySliderUpdate());
 
-        google.service.game.FirebaseAnalytic.Instance().logEvent("end_week", "{\"name\":\"" + dataManager.GetPlayerName() + "\"}");
+        google.service.game.FirebaseAnalytic.Instance().logEvent("end_week", "{\"name\":\"" + dataManager.GetPlayerName().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}");
     }
 
     public void StartPhysio(){

@@ -116,7 +116,7 @@ using System.Collections;
 		/* main game loop */
 		public void PlayMatch () {
 			// log para analytic
-			google.service.game.FirebaseAnalytic.Instance().logEvent("start_match","{\"name\":\""+dataManager.GetPlayerName()+"\"}");
+			google.service.game.FirebaseAnalytic.Instance().logEvent("start_match","{\"name\":\""+dataManager.GetPlayerName().Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"}");
 			/* inicia partida no periodo 1 */
 			StartPeriod();
 			isExtraTime = false;
@@ -304,24 +304,24 @@ using System.Collections;
 			/* mostra tela de comemoração de gol */
 			guiManager.ShowGUI(GameState.GoalCelebration);
 
-			// The scorer is decided by the last touch, so this counts for either goal.
-			if(isLastTouchCharacter){
+			// The character scores when its touch was the last one and the goal is for its side.
+			if(isLastTouchCharacter && isLastTouchHome == isHome){
 				characterGoals = characterGoals + 1;
 				dataManager.AddPlayerGoals(1);
-				google.service.game.FirebaseAnalytic.Instance().logEvent("player_goal","{\"name\":\""+dataManager.GetPlayerName()+"\"}");
+				google.service.game.FirebaseAnalytic.Instance().logEvent("player_goal","{\"name\":\""+dataManager.GetPlayerName().Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"}");
 
 			}
 
 			/* descobre quem marcou e depois convercte para placar entre home/away */
 			if(isHome) {
 				/* gol do time home, toca som de torcida */
-				google.service.game.FirebaseAnalytic.Instance().logEvent("goal_home","{\"name\":\""+dataManager.GetPlayerName()+"\"}");
+				google.service.game.FirebaseAnalytic.Instance().logEvent("goal_home","{\"name\":\""+dataManager.GetPlayerName().Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"}");
 				homeScore = homeScore + 1;
 				teamKickOff = "Away";
 				audioManager.TorcidaGolAudioSourceActive(true);
 			} else {
 				/* gol do time away, abaixa o som da torcida */
-				google.service.game.FirebaseAnalytic.Instance().logEvent("goal_away","{\"name\":\""+dataManager.GetPlayerName()+"\"}");
+				google.service.game.FirebaseAnalytic.Instance().logEvent("goal_away","{\"name\":\""+dataManager.GetPlayerName().Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"}");
 				awayScore = awayScore + 1;
 				teamKickOff = "Home";
 				StartCoroutine(audioManager.TorcidaLoopAudioSourceVolumeDown());

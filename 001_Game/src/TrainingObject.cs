@@ -352,7 +352,7 @@ public class TrainingObject : MonoBehaviour
 
                     if (ballStay >= 30)
                     {
-                        HitBallOpponentForward();
+                        HitBallTeamPass();
                         ballStay = 0;
                     }
                 }
