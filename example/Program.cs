@@ -1,5 +1,5 @@
-// The start: `dotnet run --project example` plays the game's scene, `-- 002` the effects scene of
-// 002_part. Commands come a line at a time on standard input (see README.md).
+// The start: `dotnet run --project example` plays the game's scene, `-- effects` the scene of the
+// two effect scripts. Commands come a line at a time on standard input (see README.md).
 using System;
 
 namespace Example
@@ -8,7 +8,7 @@ namespace Example
     {
         public static void Main(string[] args)
         {
-            bool effects = args.Length > 0 && (args[0] == "002" || args[0] == "effects");
+            bool effects = args.Length > 0 && args[0] == "effects";
             Host host = new Host(Console.Out, effects);
             string line;
             while ((line = Console.ReadLine()) != null)

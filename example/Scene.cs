@@ -54,7 +54,7 @@ namespace Example
         static readonly List<GameObject> roots = new List<GameObject>();
         static readonly Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
 
-        // The game's scene (001_Game).
+        // The game's scene.
         public static void Build()
         {
             roots.Clear();
@@ -270,7 +270,7 @@ namespace Example
             }
         }
 
-        // The effects scene (002_part): a camera looking along +z at a box, the fire effect with
+        // The effects scene: a camera looking along +z at a box, the fire effect with
         // a blank ParticleA kept off-scene as a prefab, and a follower circling below the box.
         public static void BuildEffects()
         {

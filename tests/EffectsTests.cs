@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// 002_part: the two effect scripts, run through the engine stand-in's frame loop.
+// The two effect scripts, run through the engine stand-in's frame loop.
 public class EffectsTests
 {
     public EffectsTests()
