@@ -5,12 +5,12 @@ public partial class FireParticles4 : UnityEngine.MonoBehaviour
 {
     public virtual void Update()
     {
-        var hit = default(RaycastHit);
+        RaycastHit hit;
         var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         // Only a left click that hits a collider within 200 units spawns an effect.
         if(Input.GetMouseButtonDown(0) && Physics.Raycast(ray,out hit,200f))
         {
-            var newParticles = ((GameObject)(Object.Instantiate(ParticleA,hit.point,Quaternion.identity)));
+            var newParticles = (GameObject)Object.Instantiate(ParticleA,hit.point,Quaternion.identity);
             // Each spawned effect removes itself after twelve seconds.
             Destroy(newParticles,12f);
         }

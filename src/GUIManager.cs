@@ -825,7 +825,7 @@ public class GUIManager : MonoBehaviour {
 		List<DataManager.League> listLeagues = dataManager.Leagues();
 		List<DataManager.Team> listTeams = dataManager.Teams(99);
         List<DataManager.Team> listWorldTeams = dataManager.WorldTeams();
-		List<DataManager.Rank> listRanksRandom = dataManager.Ranks(leagueID);
+		List<DataManager.Rank> listRanks = dataManager.Ranks(leagueID);
 		List<DataManager.Match> listMatches = dataManager.Matches(leagueID);
 		List<DataManager.CupMatch> listCupMatches = dataManager.CupMatches(leagueID);
 		List<DataManager.LastStanding> listLastStandings = dataManager.LastStandings(leagueID);
@@ -885,7 +885,7 @@ public class GUIManager : MonoBehaviour {
 			{
 			for(int j = 0; j < 10; j++)
 				{
-				if(listWorldTeams[j].TeamID == listRanksRandom[i].TeamID)
+				if(listWorldTeams[j].TeamID == listRanks[i].TeamID)
 					{
 						LeagueStandingTeams[i].text = (i+1).ToString() + " - " + listWorldTeams[j].TeamName;
 					}
@@ -894,13 +894,13 @@ public class GUIManager : MonoBehaviour {
 				// Values up to 9 get a leading zero so the columns line up. Values of 100 or more
 				// are not padded and will widen the row.
 				LeagueStandingStats[i].text =
-					(listRanksRandom[i].MatchesPlayed <= 9 ? "0" : string.Empty) + listRanksRandom[i].MatchesPlayed.ToString() + "   " +
-					(listRanksRandom[i].Win <= 9 ? "0" : string.Empty) + listRanksRandom[i].Win.ToString() + "   " +
-					(listRanksRandom[i].Draw <= 9 ? "0" : string.Empty) + listRanksRandom[i].Draw.ToString() + "   " +
-					(listRanksRandom[i].Loss <= 9 ? "0" : string.Empty) + listRanksRandom[i].Loss.ToString() + "   " +
-					(listRanksRandom[i].GoalPro <= 9 ? "0" : string.Empty) + listRanksRandom[i].GoalPro.ToString() + "   " +
-					(listRanksRandom[i].GoalCon <= 9 ? "0" : string.Empty) + listRanksRandom[i].GoalCon.ToString() + "   " +
-					(listRanksRandom[i].Points <= 9 ? "0" : string.Empty) + listRanksRandom[i].Points.ToString();
+					(listRanks[i].MatchesPlayed <= 9 ? "0" : string.Empty) + listRanks[i].MatchesPlayed.ToString() + "   " +
+					(listRanks[i].Win <= 9 ? "0" : string.Empty) + listRanks[i].Win.ToString() + "   " +
+					(listRanks[i].Draw <= 9 ? "0" : string.Empty) + listRanks[i].Draw.ToString() + "   " +
+					(listRanks[i].Loss <= 9 ? "0" : string.Empty) + listRanks[i].Loss.ToString() + "   " +
+					(listRanks[i].GoalPro <= 9 ? "0" : string.Empty) + listRanks[i].GoalPro.ToString() + "   " +
+					(listRanks[i].GoalCon <= 9 ? "0" : string.Empty) + listRanks[i].GoalCon.ToString() + "   " +
+					(listRanks[i].Points <= 9 ? "0" : string.Empty) + listRanks[i].Points.ToString();
 			}
 
 			// 90 calendar labels correspond to 10 teams each meeting every other team twice (10 ×
@@ -941,20 +941,20 @@ public class GUIManager : MonoBehaviour {
 				{
 				// Teams(99) holds every team in blocks of ten per league, so league n occupies
 				// indices 10n to 10n+9.
-				if(listTeams[j+(10*leagueID)].TeamID == listRanksRandom[i].TeamID)
+				if(listTeams[j+(10*leagueID)].TeamID == listRanks[i].TeamID)
 					{
 						LeagueStandingTeams[i].text = (i+1).ToString() + " - " + listTeams[j+(10*leagueID)].TeamName;
 					}
 
 				}
 				LeagueStandingStats[i].text =
-					(listRanksRandom[i].MatchesPlayed <= 9 ? "0" : string.Empty) + listRanksRandom[i].MatchesPlayed.ToString() + "   " +
-					(listRanksRandom[i].Win <= 9 ? "0" : string.Empty) + listRanksRandom[i].Win.ToString() + "   " +
-					(listRanksRandom[i].Draw <= 9 ? "0" : string.Empty) + listRanksRandom[i].Draw.ToString() + "   " +
-					(listRanksRandom[i].Loss <= 9 ? "0" : string.Empty) + listRanksRandom[i].Loss.ToString() + "   " +
-					(listRanksRandom[i].GoalPro <= 9 ? "0" : string.Empty) + listRanksRandom[i].GoalPro.ToString() + "   " +
-					(listRanksRandom[i].GoalCon <= 9 ? "0" : string.Empty) + listRanksRandom[i].GoalCon.ToString() + "   " +
-					(listRanksRandom[i].Points <= 9 ? "0" : string.Empty) + listRanksRandom[i].Points.ToString();
+					(listRanks[i].MatchesPlayed <= 9 ? "0" : string.Empty) + listRanks[i].MatchesPlayed.ToString() + "   " +
+					(listRanks[i].Win <= 9 ? "0" : string.Empty) + listRanks[i].Win.ToString() + "   " +
+					(listRanks[i].Draw <= 9 ? "0" : string.Empty) + listRanks[i].Draw.ToString() + "   " +
+					(listRanks[i].Loss <= 9 ? "0" : string.Empty) + listRanks[i].Loss.ToString() + "   " +
+					(listRanks[i].GoalPro <= 9 ? "0" : string.Empty) + listRanks[i].GoalPro.ToString() + "   " +
+					(listRanks[i].GoalCon <= 9 ? "0" : string.Empty) + listRanks[i].GoalCon.ToString() + "   " +
+					(listRanks[i].Points <= 9 ? "0" : string.Empty) + listRanks[i].Points.ToString();
 			}
 
 			for(int i = 0; i < 90; i++)
@@ -1616,9 +1616,9 @@ public class GUIManager : MonoBehaviour {
         // Each side gets 8 extra passes, 16 in total, so a match with no passes shows 50% / 50%.
         // Example: home 12, away 4 gives 20/32 = 62.5, rounded to 62%, and 12/32 = 37.5, rounded
         // to 38%.
-        float tempHomePasses = (float)matchManager.homePasses + (float)matchManager.awayPasses + 16;
-		float tempHomePassRate = Mathf.RoundToInt(((float)matchManager.homePasses +8) / tempHomePasses * 100);
-        float tempAwayPassRate = Mathf.RoundToInt(((float)matchManager.awayPasses +8) / tempHomePasses * 100);
+        float tempTotalPasses = matchManager.homePasses + matchManager.awayPasses + 16;
+		float tempHomePassRate = Mathf.RoundToInt((matchManager.homePasses +8) / tempTotalPasses * 100);
+        float tempAwayPassRate = Mathf.RoundToInt((matchManager.awayPasses +8) / tempTotalPasses * 100);
 
 		MatchStatsHomeLabel[0].text = matchManager.homeScore.ToString();
 		MatchStatsHomeLabel[1].text = matchManager.homeShoots.ToString();
@@ -1694,13 +1694,12 @@ public class GUIManager : MonoBehaviour {
         TrainingResultControlLevelLabel.text = Mathf.FloorToInt(dataManager.PlayerControl() / 100.0f).ToString();
         TrainingResultPassLevelLabel.text = Mathf.FloorToInt(dataManager.PlayerPass() / 100.0f).ToString();
 
-        // The added values are whole numbers; FloorToInt does not change them here.
-        TrainingResultShootTitleLabel.text = "Shoot (+" + Mathf.FloorToInt(valuesAdded[0]).ToString() + "%)";
-        TrainingResultStaminaTitleLabel.text = "Stamina (+" + Mathf.FloorToInt(valuesAdded[1]).ToString() + "%)";
-        TrainingResultSpeedTitleLabel.text = "Speed (+" + Mathf.FloorToInt(valuesAdded[2]).ToString() + "%)";
-        TrainingResultDefenseTitleLabel.text = "Defense (+" + Mathf.FloorToInt(valuesAdded[3]).ToString() + "%)";
-        TrainingResultControlTitleLabel.text = "Control (+" + Mathf.FloorToInt(valuesAdded[4]).ToString() + "%)";
-        TrainingResultPassTitleLabel.text = "Pass (+" + Mathf.FloorToInt(valuesAdded[5]).ToString() + "%)";
+        TrainingResultShootTitleLabel.text = "Shoot (+" + valuesAdded[0].ToString() + "%)";
+        TrainingResultStaminaTitleLabel.text = "Stamina (+" + valuesAdded[1].ToString() + "%)";
+        TrainingResultSpeedTitleLabel.text = "Speed (+" + valuesAdded[2].ToString() + "%)";
+        TrainingResultDefenseTitleLabel.text = "Defense (+" + valuesAdded[3].ToString() + "%)";
+        TrainingResultControlTitleLabel.text = "Control (+" + valuesAdded[4].ToString() + "%)";
+        TrainingResultPassTitleLabel.text = "Pass (+" + valuesAdded[5].ToString() + "%)";
     }
 
     public void ContractCustomization(string teamName, string leagueName, int salary, int goalBonus, int winBonus, int defenseBonus, int leagueBonus, int cupBonus, int worldBonus)

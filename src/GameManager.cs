@@ -182,9 +182,9 @@ public class GameManager : MonoBehaviour
             for (int i = 0; i<10; i++){
                 // Leagues 0 to 9 each store their top 8 finishers. Ranks(i) must hold at least 8
                 // entries, or the index throws.
-                List<DataManager.Rank> lastCup = dataManager.Ranks(i);        
+                List<DataManager.Rank> leagueRanks = dataManager.Ranks(i);        
                 for (int j = 0; j <8; j++){
-                    dataManager.AddLastStanding(i,lastCup[j].TeamID,j);
+                    dataManager.AddLastStanding(i,leagueRanks[j].TeamID,j);
                 }
             }
 

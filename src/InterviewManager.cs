@@ -130,13 +130,11 @@ public class InterviewManager : MonoBehaviour {
 
 	public Interview RandomInterview()
 	{
-		Interview i;
 		List<Interview> interviews = Interviews ();
 
 		// Random.Range with int arguments never returns the upper bound, so the index runs from 0
 		// to Count-1. An empty list would throw here.
-		i = interviews [UnityEngine.Random.Range (0, interviews.Count)];
-		return i;
+		return interviews [UnityEngine.Random.Range (0, interviews.Count)];
 
 
 	}

@@ -1735,47 +1735,47 @@ public class NewsManager : MonoBehaviour {
 		for(int x =0; x<newsList.Count;x++){
 			// Reset for each entry. It ranges from 0 to 5, because the query has five tags and no
 			// catalogue entry repeats a tag.
-			int realDif = 0;
+			int score = 0;
 			
 			// Every entry tag is compared with all five query tags, and each equal pair adds one.
 			// The comparison is ordinal and case-sensitive, so tags here must be spelled exactly
 			// as callers and the schedule spell them.
 			for(int y=0;y<newsList[x].NewsTags.Count;y++){
 				if( tag1 == newsList[x].NewsTags[y]){
-					realDif++;
+					score++;
 				}
 				if( tag2 == newsList[x].NewsTags[y]){
-					realDif++;
+					score++;
 				}
 				if( tag3 == newsList[x].NewsTags[y]){
-					realDif++;
+					score++;
 				}
 				if( tag4 == newsList[x].NewsTags[y]){
-					realDif++;
+					score++;
 				}
 				if( tag5 == newsList[x].NewsTags[y]){
-					realDif++;
+					score++;
 				}
 			}
 			
 			// An entry scoring 0 fails every test in this chain and goes into no bucket.
-			if(realDif==1){
+			if(score==1){
 				newGet1.Add(x);
 			}
 			else{
-			if(realDif==2){
+			if(score==2){
 					newGet2.Add(x);
 				}
 				else{
-					if(realDif==3){
+					if(score==3){
 						newGet3.Add(x);
 					}
 					else{
-						if(realDif==4){
+						if(score==4){
 							newGet4.Add(x);
 						}
 						else{
-							if(realDif==5){
+							if(score==5){
 								newGet5.Add(x);
 							}
 						}
@@ -1886,8 +1886,8 @@ public class NewsManager : MonoBehaviour {
 				// The score text is home goals, a hyphen, then away goals; for example, scores 2
 				// and 1 give "2-1".
 				newsWithCustomField = newsWithCustomField.Replace("cupfinalscoregame1",dataManager.CupMatches(leagueID)[12].ScoreHome.ToString() + "-" + dataManager.CupMatches(leagueID)[12].ScoreAway.ToString());
-				newsWithCustomField = newsWithCustomField.Replace("cupfinalhometeamgame1",teams[dataManager.CupMatches(leagueID)[12].HomeTeamID].TeamName.ToString());
-				newsWithCustomField = newsWithCustomField.Replace("cupfinalawayteamgame1",teams[dataManager.CupMatches(leagueID)[12].AwayTeamID].TeamName.ToString());
+				newsWithCustomField = newsWithCustomField.Replace("cupfinalhometeamgame1",teams[dataManager.CupMatches(leagueID)[12].HomeTeamID].TeamName);
+				newsWithCustomField = newsWithCustomField.Replace("cupfinalawayteamgame1",teams[dataManager.CupMatches(leagueID)[12].AwayTeamID].TeamName);
 			}
 			
 			if(dataManager.Week()>42){
@@ -1911,12 +1911,12 @@ public class NewsManager : MonoBehaviour {
 		// must be a valid team index whenever this test passes. TeamStadiumName is indexed by the
 		// home team ID.
 		if(GameManager.instance.currentHomeTeam < 99){
-			newsWithCustomField = newsWithCustomField.Replace("currenthometeam",dataManager.Teams(99)[GameManager.instance.currentHomeTeam].TeamName.ToString());
-			newsWithCustomField = newsWithCustomField.Replace("currentawayteam",dataManager.Teams(99)[GameManager.instance.currentAwayTeam].TeamName.ToString());
+			newsWithCustomField = newsWithCustomField.Replace("currenthometeam",dataManager.Teams(99)[GameManager.instance.currentHomeTeam].TeamName);
+			newsWithCustomField = newsWithCustomField.Replace("currentawayteam",dataManager.Teams(99)[GameManager.instance.currentAwayTeam].TeamName);
 			newsWithCustomField = newsWithCustomField.Replace("currentstadium",GameManager.instance.TeamStadiumName[GameManager.instance.currentHomeTeam]);
 		}
 
-		newsWithCustomField = newsWithCustomField.Replace("playerteam",dataManager.Teams(99)[dataManager.PlayerTeamID()].TeamName.ToString());
+		newsWithCustomField = newsWithCustomField.Replace("playerteam",dataManager.Teams(99)[dataManager.PlayerTeamID()].TeamName);
 		// MatchManager.instance must exist here. The value is whatever characterGoals holds at the
 		// moment of the call.
 		newsWithCustomField = newsWithCustomField.Replace("playergoals",MatchManager.instance.characterGoals.ToString());

@@ -21,14 +21,11 @@ public class PlayerCustomization : MonoBehaviour
     public void RandomCustomization()
     {
         DisableAllObjects();
-        int rand_body_count = PlayerBodies.Length;
-        int rand_hair_count = PlayerHairs.Length;
-        int rand_shoes_count = PlayerShoes.Length;
         // Random.Range with int arguments excludes the max, so each pick lands in 0..Length-1; an
         // empty array makes the index throw.
-        PlayerBodies[Random.Range(0, rand_body_count)].SetActive(true);
-        PlayerHairs[Random.Range(0, rand_hair_count)].SetActive(true);
-        PlayerShoes[Random.Range(0, rand_shoes_count)].SetActive(true);
+        PlayerBodies[Random.Range(0, PlayerBodies.Length)].SetActive(true);
+        PlayerHairs[Random.Range(0, PlayerHairs.Length)].SetActive(true);
+        PlayerShoes[Random.Range(0, PlayerShoes.Length)].SetActive(true);
     }
 
     public void CharacterCustomization()

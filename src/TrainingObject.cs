@@ -269,10 +269,10 @@ public class TrainingObject : MonoBehaviour
 
                 // Velocity comes from the position change per frame. lastPos starts at zero, so
                 // the first measured frame uses the origin as its previous position.
-                Vector3 curMove1 = transform.position - lastPos;
+                Vector3 curMove = transform.position - lastPos;
                 lastPos = transform.position;
 
-                playerVel = curMove1 / Time.deltaTime;
+                playerVel = curMove / Time.deltaTime;
 
                 // 30 counted frames within 0.6 units force a touch. The counter is not cleared
                 // when the ball moves away, so separate approaches add up.
@@ -307,10 +307,10 @@ public class TrainingObject : MonoBehaviour
                 break;
             case TrainingObjectType.OpponentForward:
 
-                curMove1 = transform.position - lastPos;
+                curMove = transform.position - lastPos;
                 lastPos = transform.position;
 
-                playerVel = curMove1 / Time.deltaTime;
+                playerVel = curMove / Time.deltaTime;
 
                 if (ballDistance < 0.6f)
                 {
@@ -340,10 +340,10 @@ public class TrainingObject : MonoBehaviour
 
             case TrainingObjectType.TeamPlayerPass:
 
-                curMove1 = transform.position - lastPos;
+                curMove = transform.position - lastPos;
                 lastPos = transform.position;
 
-                playerVel = curMove1 / Time.deltaTime;
+                playerVel = curMove / Time.deltaTime;
 
                 // This figure uses a tighter 0.52-unit radius and chases from up to 5 units.
                 if (ballDistance < 0.52f)
@@ -373,10 +373,10 @@ public class TrainingObject : MonoBehaviour
 
             case TrainingObjectType.TeamPlayerReciever:
 
-                curMove1 = transform.position - lastPos;
+                curMove = transform.position - lastPos;
                 lastPos = transform.position;
 
-                playerVel = curMove1 / Time.deltaTime;
+                playerVel = curMove / Time.deltaTime;
 
                 // A receiver that keeps the ball close for 30 counted frames wins the round.
                 if (ballDistance < 0.6f)
