@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class FireParticles4 : UnityEngine.MonoBehaviour
+public partial class FireParticles4 : MonoBehaviour
 {
     public virtual void Update()
     {

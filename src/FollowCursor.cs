@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class FollowCursor : UnityEngine.MonoBehaviour
+public partial class FollowCursor : MonoBehaviour
 {
     public FollowCursor()
     {
@@ -18,7 +18,7 @@ public partial class FollowCursor : UnityEngine.MonoBehaviour
     {
         // The upper circle's centre sits 2*m_YScale above the pivot (4 units by default), so both
         // circles touch at m_YScale above it.
-        m_PivotOffset = (Vector3.up)*2f*m_YScale;
+        m_PivotOffset = Vector3.up*2f*m_YScale;
         m_Phase = m_Phase+m_Speed*Time.deltaTime;
         // Each full turn swaps circles. At phase 0 both circles give the same point, so the swap
         // causes no jump.
@@ -32,7 +32,7 @@ public partial class FollowCursor : UnityEngine.MonoBehaviour
             // This wraps only when m_Speed is negative.
             m_Phase = m_Phase+m_2PI;
         }
-        transform.position = m_Pivot+((!m_Invert?Vector3.zero:m_PivotOffset));
+        transform.position = m_Pivot+(!m_Invert?Vector3.zero:m_PivotOffset);
         var position = transform.position;
         position.x = transform.position.x+Mathf.Sin(m_Phase)*m_XScale;
         transform.position = position;

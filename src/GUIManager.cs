@@ -1477,7 +1477,7 @@ public class GUIManager : MonoBehaviour {
 
     public void SetNotificationWindowLabel(string value)
     {
-        this.NotificationWindowLabel.text = value;
+        NotificationWindowLabel.text = value;
     }
 
 	public void FootzapInit()

@@ -128,8 +128,8 @@ public class GameManager : MonoBehaviour
         dayoffManager = DayoffManager.instance;
         matchManager = MatchManager.instance;
         audioManager = AudioManager.instance;
-        cameraParentOffset = ballObject.transform.position - UnityEngine.Camera.main.transform.parent.transform.position;
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
+        cameraParentOffset = ballObject.transform.position - Camera.main.transform.parent.transform.position;
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
         StartCoroutine(DisableInitialObjects());
         google.service.game.FirebaseAnalytic.Instance().setAnalyticsCollectionEnabled(true);
         google.service.game.FirebaseAnalytic.Instance().logEvent("game_start", "{\"success\":\"true\"}");
@@ -161,12 +161,12 @@ public class GameManager : MonoBehaviour
             float z = (ballTrainingObject.transform.position.z < characterBehaviourTraining.transform.position.z ? ballTrainingObject.transform.position.z : characterBehaviourTraining.transform.position.z) + Mathf.Abs(characterBehaviourTraining.transform.position.z - ballTrainingObject.transform.position.z)/2.0f - cameraParentOffset.z;
             // A lerp factor of 2*deltaTime closes about 2/fps of the gap each frame, so the camera
             // eases in rather than snapping. It only runs while isTrainingStarted is true.
-            UnityEngine.Camera.main.transform.parent.transform.position = Vector3.Lerp( UnityEngine.Camera.main.transform.parent.transform.position,new Vector3(x, y  , z) , 2.0f*Time.deltaTime);
+            Camera.main.transform.parent.transform.position = Vector3.Lerp( Camera.main.transform.parent.transform.position,new Vector3(x, y  , z) , 2.0f*Time.deltaTime);
         }
     }
 
     public void ResetCameraParentPosition(){
-        UnityEngine.Camera.main.transform.parent.transform.position = new Vector3(-0.83f, 10, 1.67f);
+        Camera.main.transform.parent.transform.position = new Vector3(-0.83f, 10, 1.67f);
     }
 
     // 게임 상태 전환을 처리하는 메서드들을 정의합니다.
@@ -336,7 +336,7 @@ public class GameManager : MonoBehaviour
         TrainingParentObject.SetActive(true);
         guiManager.ShowGUI(GameState.InTraining);
         //muda a camera pra view lateral
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("SideView");
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("SideView");
 
         //mensagens para ajudar o jogador
         if (trainingID == 0){
@@ -613,7 +613,7 @@ public class GameManager : MonoBehaviour
     public void StartMatch(){
         //enable match processings
         SoccerMatch.SetActive(true);
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("SideView");
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("SideView");
 
     }
 
@@ -637,7 +637,7 @@ public class GameManager : MonoBehaviour
             foreach (DataManager.CupMatch cupMatch in cup){
                 
                 //gets the first match that the team played
-                if (found == false)
+                if (!found)
                     if (cupMatch.Played == 0){
                         //verify if player do home or away team
                         if (cupMatch.AwayTeamID == dataManager.PlayerTeamID() || cupMatch.HomeTeamID == dataManager.PlayerTeamID()){
@@ -660,7 +660,7 @@ public class GameManager : MonoBehaviour
             foreach (DataManager.Match leagueMatch in league){
                 
                 //gets the first match that the team played
-                if (found == false)
+                if (!found)
                     if (leagueMatch.Played == 0){
                         //verify if player do home or away team
                         if (leagueMatch.AwayTeamID == dataManager.PlayerTeamID() || leagueMatch.HomeTeamID == dataManager.PlayerTeamID()){
@@ -683,7 +683,7 @@ public class GameManager : MonoBehaviour
             List<DataManager.Match> league = dataManager.Matches(10);
             foreach (DataManager.Match leagueMatch in league){
                 //gets the first match that the team played
-                if (found == false)
+                if (!found)
                     if (leagueMatch.Played == 0){
                         //verify if player do home or away team
                         if (leagueMatch.AwayTeamID == dataManager.PlayerTeamID() || leagueMatch.HomeTeamID == dataManager.PlayerTeamID()){
@@ -744,7 +744,7 @@ public class GameManager : MonoBehaviour
             ResetCameraParentPosition();
             
             // enable the uniform selection
-            UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("SelectUniform");
+            Camera.main.gameObject.GetComponent<Animator>().SetTrigger("SelectUniform");
             SelectUniformsObject.SetActive(true);
             //default select kit setup
             HomeMaterialCorA.color = TeamMaterialCorA[currentHomeTeam];
@@ -768,20 +768,20 @@ public class GameManager : MonoBehaviour
     }
 
     public void StartMatchOpening(){
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
 
     }
 
     public void StartMatchHalfTime(){
         FansObject.SetActive(true);
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
 
     }
 
     public void StartMatchEnd(){
         //troca a ssituação dos fans e a camera vai pro ângulo A
         FansObject.SetActive(true);
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyA");
 
     }
 
@@ -1064,7 +1064,7 @@ public class GameManager : MonoBehaviour
 
     public void ChangeHair(bool isNext){
         PlayerHairs[hairCount].SetActive(false);
-        if (isNext == true){
+        if (isNext){
             // There are 21 hair slots, 0 to 20, and stepping wraps at both ends. PlayerHairs needs
             // at least 21 entries.
             if (hairCount >= 20){
@@ -1084,7 +1084,7 @@ public class GameManager : MonoBehaviour
     
     public void ChangeSkin(bool isNext){
         PlayerBodies[bodyCount].SetActive(false);
-        if (isNext == true){
+        if (isNext){
             // There are 5 bodies, 0 to 4, so PlayerBodies needs at least 5 entries.
             if (bodyCount >= 4){
                 bodyCount = 0;
@@ -1103,7 +1103,7 @@ public class GameManager : MonoBehaviour
 
     public void ChangeBoots(bool isNext){
         PlayerShoes[bootsCount].SetActive(false);
-        if (isNext == true){
+        if (isNext){
             // There are 10 boot slots, 0 to 9, so PlayerShoes needs at least 10 entries.
             if (bootsCount >= 9){
                 bootsCount = 0;
@@ -1245,7 +1245,7 @@ public class GameManager : MonoBehaviour
         FansObject.SetActive(false);
 
         //altera a posição da câmera para a posição na arquibancada
-        UnityEngine.Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyB");
+        Camera.main.gameObject.GetComponent<Animator>().SetTrigger("CameraFlyB");
         guiManager.ShowGUI(GameState.Relations);
         guiManager.UpdateRelationship();
     }

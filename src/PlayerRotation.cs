@@ -9,7 +9,7 @@ public class PlayerRotation : MonoBehaviour
                 // Atan2(x, -y) gives the yaw in degrees; the -90 offset turns the model to face
                 // that way. Example: axes (1,0) gives 90, so yaw 0.
                 float yRotation = Mathf.Atan2(axes.x, -axes.y) * Mathf.Rad2Deg;
-                if (forceMode == true)
+                if (forceMode)
                 {
                         transform.rotation = Quaternion.Euler(new Vector3(0f, yRotation - 90f, 0f));
                 }
