@@ -28,13 +28,6 @@ namespace Example
             this.output = output;
             this.effects = effects;
             Strict = strict;
-            // The plug-in's input keeps its d-pads across scenes: a direction held in the last
-            // scene is let go.
-            foreach (ETCDPad pad in Components<ETCDPad>(false))
-            {
-                pad.horizontal = 0;
-                pad.vertical = 0;
-            }
             Engine.Reset();
             if (effects)
             {
@@ -43,7 +36,7 @@ namespace Example
             else
             {
                 Scene.Build();
-                // The first frames: Awake and Start, and GameManager hides the match and the
+                // The first frames: Start, and GameManager hides the match and the
                 // training after 0.1 s.
                 Run("wait 0.2");
             }

@@ -84,7 +84,7 @@ public class ClickManager : MonoBehaviour {
                 this.guiManager.UpdateChampionshipTables (10);
                 break;
 
-            // Kept as a click type with no action, but it still sets the click lock.
+            // A click type with no action, but it still sets the click lock.
             case ClickType.NextRound:
                 break;
 

@@ -1251,7 +1251,7 @@ public class GUIManager : MonoBehaviour {
         string minutes = string.Empty;
         string seconds = string.Empty;
 
-        // The values are cast to int before formatting, so the seconds part has no decimals.
+        // The minutes are cut to int; the seconds come out whole, so ToString shows no decimals.
         // Example: 125 gives "02:05".
         minutes = (int)(intSeconds / 60.0f) < 10 ? "0" + ((int)(intSeconds / 60.0f)).ToString() : ((int)(intSeconds / 60.0f)).ToString();
         seconds = (intSeconds - (int)(intSeconds / 60.0f) * 60.0f < 10 ? "0" : string.Empty) + (intSeconds - (int)(intSeconds / 60.0f) * 60.0f).ToString();

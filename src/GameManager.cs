@@ -1,8 +1,8 @@
-using UnityEngine; // Unity 엔진 네임스페이스를 사용
-using System.Collections; // 시스템 컬렉션을 사용
-using System.Collections.Generic; // 제네릭 컬렉션을 사용
-using UnityEngine.UI; // Unity UI 네임스페이스를 사용
-using System; // 시스템 네임스페이스를 사용
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using System;
 
 public class GameManager : MonoBehaviour
 {
@@ -45,7 +45,7 @@ public class GameManager : MonoBehaviour
     public GameObject SelectUniformsObject;
     public InterviewManager.Interview currentInterview;
     public Vector3 cameraParentOffset;
-    // 게임을 위한 현재 상태(currentState) 정보들을 저장합니다.
+    // 게임을 위한 현재 상태 정보들을 저장합니다.
     public int currentHomeTeam;
     public int currentAwayTeam;
     public int currentMatchID;
@@ -78,13 +78,10 @@ public class GameManager : MonoBehaviour
     public GameObject[] trainingCLevels; 
     public GameObject TrainingParentObject; 
     public GameObject ballTrainingObject; 
-    // ContractInfo 클래스 정의
     public class ContractInfo {
 
-        // 기본 생성자
         public ContractInfo() {}
 
-        // 각각의 속성들
         public string TeamName { get; set; }
         public int TeamID { get; set; }
         public string LeagueName { get; set; }
@@ -98,7 +95,6 @@ public class GameManager : MonoBehaviour
         public int WorldBonus { get; set; }
     }
 
-    // 리스트 초기화
     public List<ContractInfo> ContractInfos = new List<ContractInfo>();
     private int ContractCount;
     private int hairCount;
@@ -169,7 +165,6 @@ public class GameManager : MonoBehaviour
         Camera.main.transform.parent.transform.position = new Vector3(-0.83f, 10, 1.67f);
     }
 
-    // 게임 상태 전환을 처리하는 메서드들을 정의합니다.
     public void NextRound(){
         List<DataManager.CompetitionCalendar> competitionsCalendar = dataManager.CompetitionsCalendar();
         string competition = string.Empty;
@@ -306,7 +301,7 @@ public class GameManager : MonoBehaviour
             //substitui o jogador se a equipa atual for a do jogador (Play)
             characterBehaviourAway.isCharacter = false;
             characterBehaviourAway.soccerPlayerCustomization.RandomCustomization();
-            // Color channels run from 0 to 1, so 255f is clamped to full opacity. The substitute
+            // Color channels run from 0 to 1, so an alpha of 255f shows as full opacity. The substitute
             // gets the team colour in place of the yellow marker set in OpenMatch.
             characterBehaviourAway.GetComponentInChildren<ParticleSystem>().startColor = new Color(AwayMaterialCorA.color.r,AwayMaterialCorA.color.g,AwayMaterialCorA.color.b, 255f);
         }else{
@@ -636,7 +631,7 @@ public class GameManager : MonoBehaviour
             List<DataManager.CupMatch> cup = dataManager.CupMatches(dataManager.PlayerLeagueID());
             foreach (DataManager.CupMatch cupMatch in cup){
                 
-                //gets the first match that the team played
+                //gets the first match that the team has not played yet
                 if (!found)
                     if (cupMatch.Played == 0){
                         //verify if player do home or away team
@@ -659,7 +654,7 @@ public class GameManager : MonoBehaviour
             List<DataManager.Match> league = dataManager.Matches(dataManager.PlayerLeagueID());
             foreach (DataManager.Match leagueMatch in league){
                 
-                //gets the first match that the team played
+                //gets the first match that the team has not played yet
                 if (!found)
                     if (leagueMatch.Played == 0){
                         //verify if player do home or away team
@@ -682,7 +677,7 @@ public class GameManager : MonoBehaviour
             //seek for first match with player team as the home or away team and home/awayTeam played == 0 (so the match didn't happen yet)
             List<DataManager.Match> league = dataManager.Matches(10);
             foreach (DataManager.Match leagueMatch in league){
-                //gets the first match that the team played
+                //gets the first match that the team has not played yet
                 if (!found)
                     if (leagueMatch.Played == 0){
                         //verify if player do home or away team
@@ -699,7 +694,7 @@ public class GameManager : MonoBehaviour
                     }
             }
         }else{
-            // Weeks that are neither cup, league, world nor end leave the player without a match.
+            // Any other week, "end" included, leaves the player without a match.
             currentAwayTeam = 999;
             currentHomeTeam = 999;
         }

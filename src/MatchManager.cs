@@ -24,11 +24,11 @@ using System.Collections;
 		public int characterGoalsPro = 0;
 		// -- tempo de jogo
 		/*
-		 * Periodo 0 - pre-jogo
-		 * Periodo 1 - 1° tempo
-		 * Periodo 2 - intervalo
-		 * Periodo 3 - 2° tempo
-		 * Periodo 4 - jogo finalizado
+		 * Periodo 0 - pre-jogo e 1° tempo
+		 * Periodo 1 - intervalo e 2° tempo
+		 * Periodo 2 - jogo finalizado (ou prorrogação, se empate na copa)
+		 * Periodo 3 - prorrogação finalizada
+		 * Periodo 4 - jogo finalizado após a prorrogação
 		 */
 		public int currentPeriod = 0;
 		public int currentPeriodTime;
@@ -135,7 +135,7 @@ using System.Collections;
 		}
 
 		/// <summary>
-		/// Rule: set currentPeriodTime before calling, since MatchTime and the character's playing
+		/// Set currentPeriodTime before calling, since MatchTime and the character's playing
 		/// time are both taken from it.
 		/// </summary>
 		public void StartPeriod() {
@@ -182,12 +182,11 @@ using System.Collections;
 			gameManager.PlayersStartPosition();
 		}
 
-		/* Metodo que finaliza o periodo caso haja termino ou intervalo de tempo
-		 * 0 - pré jogo
-		 * 1 - inicio 1 tempo (reset da partida)
-		 * 2 - primeiro tempo finalizado
-		 * 3 - inicio 2 tempo (reset da partida)
-		 * 4 - segundo tempo finalizado >> partida finalizada */
+		/* Metodo que finaliza o periodo caso haja termino ou intervalo de tempo; periodo após o incremento:
+		 * 1 - primeiro tempo finalizado
+		 * 2 - segundo tempo finalizado (ou empate de copa: prorrogação)
+		 * 3 - prorrogação finalizada
+		 * 4 - partida finalizada (chamada recursiva) */
 		public void EndPeriod() {
 
 			/* informa termino do periodo */
@@ -212,7 +211,7 @@ using System.Collections;
 				// just ended.
 				teamKickOff = "Home";
 				
-				/* grava resultado parcial ou final dependendo de ser match normal ou copa do mundo */
+				/* grava resultado parcial ou final dependendo de ser match normal ou de copa */
 				if(!gameManager.isCurrentCupMatch){
 					/* guarda o resultado da partida no gamemanager e atualiza data de joagr a partida no próximo dia util */
 					PlayerPrefs.SetInt(gameManager.currentLeagueID.ToString() + gameManager.currentMatchID + "ScoreHome", homeScore);
@@ -357,7 +356,7 @@ using System.Collections;
 				EndPeriod();
 			}else{
 			
-				/* reativa o jogo */
+				/* espera antes de reativar o jogo */
 				yield return new WaitForSeconds(3f);
 				
 				/* reativa o jogo */
@@ -387,7 +386,7 @@ using System.Collections;
 				/* coloca os jogadores dos dois times em suas posições defensivos */
 				gameManager.PlayersStopedBallPosition();
 
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.AwayTeam[5].transform.position = CornersPosition[0].position + new Vector3(-0.2f, 0.66f, -0.2f);
 				selectedPlayer = gameManager.AwayTeam[5];
 				awayCorner += 1;
@@ -397,7 +396,7 @@ using System.Collections;
 				/* coloca os jogadores dos dois times em suas posições defensivos */
 				gameManager.PlayersStopedBallPosition();
 
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.AwayTeam[4].transform.position = CornersPosition[1].position + new Vector3(0.2f, 0.66f, -0.2f);
 				selectedPlayer = gameManager.AwayTeam[4];
 				awayCorner += 1;
@@ -407,7 +406,7 @@ using System.Collections;
 				/* coloca os jogadores dos dois times em suas posições defensivos */
 				gameManager.PlayersStopedBallPosition();
 
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.HomeTeam[5].transform.position = CornersPosition[2].position + new Vector3(-0.2f, 0.66f, 0.2f);
 				selectedPlayer = gameManager.HomeTeam[5];
 				homeCorner += 1;
@@ -417,7 +416,7 @@ using System.Collections;
 				/* coloca os jogadores dos dois times em suas posições defensivos */
 				gameManager.PlayersStopedBallPosition();
 
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.HomeTeam[4].transform.position = CornersPosition[3].position + new Vector3(0.2f, 0.66f, 0.2f);
 				selectedPlayer = gameManager.HomeTeam[4];
 				homeCorner += 1;
@@ -445,28 +444,28 @@ using System.Collections;
 			if(canto == "FundoSulOeste"){
 				gameManager.BallPosition(GoalKickPosition[0].localPosition);
 
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.HomeTeam[0].transform.position = GoalKickPosition[0].position + new Vector3(0f, 0.66f, -0.2f);
 				selectedPlayer = gameManager.HomeTeam[0];
 			}else if(canto == "FundoSulLeste"){
 				/* posiciona a bola */
 				gameManager.BallPosition(GoalKickPosition[1].localPosition);
 				
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.HomeTeam[0].transform.position = GoalKickPosition[1].position + new Vector3(0f, 0.66f, -0.2f);
 				selectedPlayer = gameManager.HomeTeam[0];
 			}else if(canto == "FundoNorteLeste"){
 				/* posiciona a bola */
 				gameManager.BallPosition(GoalKickPosition[2].localPosition);
 				
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.AwayTeam[0].transform.position = GoalKickPosition[2].position + new Vector3(0f, 0.66f, 0.2f);
 				selectedPlayer = gameManager.AwayTeam[0];	
 			}else if(canto == "FundoNorteOeste"){
 				/* posiciona a bola */
 				gameManager.BallPosition(GoalKickPosition[3].localPosition);
 
-				/* posiciona o player da value */
+				/* posiciona o player da vez */
 				gameManager.AwayTeam[0].transform.position = GoalKickPosition[3].position + new Vector3(0f, 0.66f, 0.2f);
 				selectedPlayer = gameManager.AwayTeam[0];
 			}
@@ -493,10 +492,10 @@ using System.Collections;
 			/* posiciona a bola */
 			gameManager.BallPosition(new Vector3(gameManager.ballExitPosition.x, gameManager.ballInitialPosition.y, gameManager.ballExitPosition.z));
 			
-			/* posiciona os players dos dois times, deixando um dos valor na lateral que a bola saiu */
+			/* posiciona os players dos dois times, deixando um deles na lateral que a bola saiu */
 			gameManager.PlayersStopedBallPosition();
 
-			/* posiciona o player da value menos eu */
+			/* posiciona o player da vez menos eu */
 			if(lado == "LateralOeste"){
 				if(isLastTouchHome){
 					// Uses localPosition with the saved local exit point, unlike corners and goal
@@ -551,7 +550,7 @@ using System.Collections;
 		/// <summary>
 		/// Bonus is goals × goal bonus, plus the defense bonus for no goals against, plus the win
 		/// bonus if goals for exceed goals against; e.g. 2 goals × 100, a clean sheet worth 50 and
-		/// a 1-0 win worth 200 pay 450.
+		/// a 2-0 win worth 200 pay 450.
 		/// </summary>
 		public void CalculateBonusToPay () {
 

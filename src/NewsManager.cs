@@ -352,8 +352,8 @@ public class NewsManager : MonoBehaviour {
 		newsTags = new List<string>();
 		newsKey="NEWS42";
 		newsImageID=0;
-		// Against world, leader, league, NEWS42 to NEWS47 score 3 and are chosen over NEWS16,
-		// NEWS41 and NEWS48 to NEWS50, which score 2.
+		// Against world, leader, league, NEWS42 to NEWS47 score 3 and are chosen over the 69
+		// entries that score 2, such as NEWS16, NEWS41 and NEWS48 to NEWS50.
 		newsTags.Add("world"); newsTags.Add("leader"); newsTags.Add("league");
 		newsList.Add(new News{NewsID = newsID, NewsKey = newsKey, NewsTags = newsTags, NewsImageID = newsImageID});
 		newsID++;
@@ -950,7 +950,7 @@ public class NewsManager : MonoBehaviour {
 		newsTags = new List<string>();
 		newsKey="NEWS126";
 		newsImageID=0;
-		// Against league, final, slota only this entry scores 3; NEWS127 and NEWS128 score 2. That
+		// Against league, final, slota only this entry scores 3; NEWS71, NEWS127 and NEWS128 score 2. That
 		// is why weeks 41 and 42 repeat it.
 		newsTags.Add("league"); newsTags.Add("final"); newsTags.Add("slota");
 		newsList.Add(new News{NewsID = newsID, NewsKey = newsKey, NewsTags = newsTags, NewsImageID = newsImageID});
@@ -1363,7 +1363,7 @@ public class NewsManager : MonoBehaviour {
 
 	/// <summary>
 	/// Builds the schedule as a new list with one entry per week from 0 to 45, added in order with
-	/// no gaps, so each entry's Week equals its index. Each slot holds two or three tags for
+	/// no gaps, so each entry's Week equals its index. Each slot holds one to three tags for
 	/// GetNewsID. LeagueID is 0 in every entry.
 	/// </summary>
 	public List<WeekSubject> WeekSubjects(){
@@ -1717,8 +1717,8 @@ public class NewsManager : MonoBehaviour {
 	/// Returns the catalogue index of a random item among those sharing the most tags with the
 	/// query. An item's score is the number of query tags that equal one of its own tags, and items
 	/// scoring 0 are never chosen. A null tag never matches, since no catalogue tag is null. For
-	/// cup, round2, slota, null, null: NEWS21 scores 3, NEWS22 and NEWS19 score 2, NEWS132 scores
-	/// 1, so index 20 is returned every time.
+	/// cup, round2, slota, null, null: NEWS21 scores 3, NEWS19, NEWS22 and four more score 2, NEWS132 and
+	/// 13 more score 1, so index 20 is returned every time.
 	/// </summary>
 	public int GetNewsID(string tag1, string tag2, string tag3, string tag4, string tag5){
 		
@@ -1835,8 +1835,8 @@ public class NewsManager : MonoBehaviour {
 	/// </summary>
 	public string CustomFieldsReplace(string newsText, int leagueID){
 
-		// This list is indexed directly by team IDs from DataManager and GameManager, so every
-		// such ID must be a valid index into it.
+		// This list is indexed directly by team IDs from DataManager (cup winners and cup match
+		// sides), so every such ID must be a valid index into it.
 		List<DataManager.Team> teams = dataManager.Teams(99);
 		// Each value inserted here is scanned by every later Replace call. A name containing one
 		// of the later token words would have that part replaced as well.
@@ -1877,8 +1877,8 @@ public class NewsManager : MonoBehaviour {
 				newsWithCustomField = newsWithCustomField.Replace("cupsemifinalteamd",teams[dataManager.GetWinnerTeamID(leagueID,3,7)].TeamName);
 			}
 			
-			// From week 29, the pairs 8/10 and 9/11 give the two final teams. Cup match 12 is read
-			// directly, so CupMatches must hold at least 13 entries by then. Each CupMatches call
+			// From week 29, the pairs 8/10 and 9/11 give the two final teams. CupMatches always
+			// holds legs 0 to 13, so match 12 is read directly. Each CupMatches call
 			// fetches the list again.
 			if(dataManager.Week()>28){
 				newsWithCustomField = newsWithCustomField.Replace("cupfinalteama",teams[dataManager.GetWinnerTeamID(leagueID,8,10)].TeamName);
@@ -1896,8 +1896,7 @@ public class NewsManager : MonoBehaviour {
 				newsWithCustomField = newsWithCustomField.Replace("cupchampion",teams[dataManager.GetWinnerTeamID(leagueID,12,13)].TeamName);
 				// When this block runs, the week is past 42, so the week > 28 block has already
 				// replaced "cupfinalscoregame1". If this ran first, the match-13 score would be
-				// followed by the leftover letters "game1". Match 13 must exist in CupMatches from
-				// week 43.
+				// followed by the leftover letters "game1".
 				newsWithCustomField = newsWithCustomField.Replace("cupfinalscore",dataManager.CupMatches(leagueID)[13].ScoreHome.ToString() + "-" + dataManager.CupMatches(leagueID)[13].ScoreAway.ToString());
 			}
 		}
@@ -1937,7 +1936,7 @@ public class NewsManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The tags for the two news slots of one schedule week. Each array holds two or three tags,
+	/// The tags for the two news slots of one schedule week. Each array holds one to three tags,
 	/// and LeagueID is 0 in every entry built here.
 	/// </summary>
 	public class WeekSubject{

@@ -16,7 +16,7 @@ public class PlayerRotation : MonoBehaviour
                 else
                 {
                         // Slerp by deltaTime*10 closes a share of the remaining angle each frame,
-                        // easing in; a frame longer than 0.1 s snaps straight to the target.
+                        // easing out; a frame longer than 0.1 s snaps straight to the target.
                         transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(new Vector3(0f, yRotation - 90f, 0f)), Time.deltaTime * 10);
                 }
         }

@@ -1,4 +1,4 @@
-// Stand-in for the ad network's SDK: a plain stand-in that shows nothing real and sends nothing.
+// Stand-in for the ad network's SDK: it shows nothing real and sends nothing.
 // It only counts and logs the interstitials it is asked to show.
 using UnityEngine;
 

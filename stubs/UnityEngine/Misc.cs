@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): time, input, the log, and the components that only
+// Stand-in for the Unity engine (UnityEngine): time, input, the log, and the classes that only
 // keep what they are given (Animator, ParticleSystem, Material, Texture, AudioSource).
 using System;
 using System.Collections.Generic;

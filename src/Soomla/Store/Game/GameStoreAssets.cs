@@ -293,7 +293,7 @@ namespace Soomla.Store.Game
 		
 		public VirtualCurrencyPack[] GetCurrencyPacks()
 		{
-			// Only these three packs can be bought for coins. A pack missing from this list cannot
+			// Only these three packs are registered. A pack missing from this list cannot
 			// be bought even if its market product exists.
 			return new VirtualCurrencyPack[] { PACK_A, PACK_B, PACK_C };
 		}
