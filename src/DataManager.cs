@@ -97,7 +97,7 @@ public class DataManager : MonoBehaviour {
 	const int TeamsPerLeague = 10;
 	const int WeeksPerSeason = 44;
 	const int RelationsCount = 8;
-	const int NoTeam = 999;
+	public const int NoTeam = 999;
 
 	void Awake(){ instance = this; }
 

@@ -1240,7 +1240,7 @@ public class GUIManager : MonoBehaviour {
 		gameManager.LoadNextMatchData();
 		// 999 as the away team marks a week without a match for the player. From week 43 on, no
 		// notice is shown.
-		if(gameManager.currentAwayTeam == 999 && dataManager.Week() < 43)
+		if(gameManager.currentAwayTeam == DataManager.NoTeam && dataManager.Week() < 43)
 		{
 			ShowNotificationMessage("Your team is not participating in this competition.\n\nTake the opportunity to train hard!");
 		}

@@ -625,8 +625,8 @@ public class GameManager : MonoBehaviour
         // Only the first unplayed fixture involving the player's team is taken, so list order
         // decides which match is next.
         if (competitionsCalendar[dataManager.Week()-1].Competition == "cup"){
-            currentAwayTeam = 999;
-            currentHomeTeam = 999;
+            currentAwayTeam = DataManager.NoTeam;
+            currentHomeTeam = DataManager.NoTeam;
             //seek for first cup match with player team as the home or away team and home/awayTeam played == 0 (so the match didn't happen yet)
             List<DataManager.CupMatch> cup = dataManager.CupMatches(dataManager.PlayerLeagueID());
             foreach (DataManager.CupMatch cupMatch in cup){
@@ -648,8 +648,8 @@ public class GameManager : MonoBehaviour
                     }
             }
         }else if (competitionsCalendar[dataManager.Week()-1].Competition == "league"){
-            currentAwayTeam = 999;
-            currentHomeTeam = 999;
+            currentAwayTeam = DataManager.NoTeam;
+            currentHomeTeam = DataManager.NoTeam;
             //seek for first match with player team as the home or away team and home/awayTeam played == 0 (so the match didn't happen yet)
             List<DataManager.Match> league = dataManager.Matches(dataManager.PlayerLeagueID());
             foreach (DataManager.Match leagueMatch in league){
@@ -672,8 +672,8 @@ public class GameManager : MonoBehaviour
             }
         }else if (competitionsCalendar[dataManager.Week()-1].Competition == "world"){
             //procura a primeira partida em que o jogador seja o time da casa ou o time de fora e o time da casa ou de fora não tenha jogado
-            currentAwayTeam = 999;
-            currentHomeTeam = 999;
+            currentAwayTeam = DataManager.NoTeam;
+            currentHomeTeam = DataManager.NoTeam;
             //seek for first match with player team as the home or away team and home/awayTeam played == 0 (so the match didn't happen yet)
             List<DataManager.Match> league = dataManager.Matches(10);
             foreach (DataManager.Match leagueMatch in league){
@@ -695,8 +695,8 @@ public class GameManager : MonoBehaviour
             }
         }else{
             // Any other week, "end" included, leaves the player without a match.
-            currentAwayTeam = 999;
-            currentHomeTeam = 999;
+            currentAwayTeam = DataManager.NoTeam;
+            currentHomeTeam = DataManager.NoTeam;
         }
     }
 
@@ -717,7 +717,7 @@ public class GameManager : MonoBehaviour
             //show the GUI that will enable the user to see all the contract offers
             guiManager.ShowGUI(GameState.TeamContract);
         //if there's not more matches in the next week, advance
-        }else if (currentAwayTeam == 999){
+        }else if (currentAwayTeam == DataManager.NoTeam){
             //Add day to the calendar
             dataManager.NewDay();  
             //reset energy to add in next day off (energia é utilizada na próxima semana)
@@ -1227,7 +1227,7 @@ public class GameManager : MonoBehaviour
             StadiumMaterialB.color = TeamMaterialCorB[dataManager.PlayerTeamID()];
             StadiumMaterialC.color = TeamMaterialCorC[dataManager.PlayerTeamID()];
         //senão, usa a cor do time da casa da próxima partida
-        }else if (currentHomeTeam != 999){
+        }else if (currentHomeTeam != DataManager.NoTeam){
             StadiumMaterialA.color = TeamMaterialCorA[currentHomeTeam];
             StadiumMaterialB.color = TeamMaterialCorB[currentHomeTeam];
             StadiumMaterialC.color = TeamMaterialCorC[currentHomeTeam];

@@ -248,7 +248,7 @@ using System.Collections;
 					// A result of 999 from GetWinnerTeamID means no winner across the pair of
 					// legs; the early return skips bonus and new day, which are handled once extra
 					// time ends.
-					if(dataManager.GetWinnerTeamID(league, match, nextMatch)==999){
+					if(dataManager.GetWinnerTeamID(league, match, nextMatch)==DataManager.NoTeam){
 					    isExtraTime = true;
 						return;
 					}
