@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-// The match (job 8) and the rules it rests on, played through the start: the ball's touches and
+// The match and the rules it rests on, played through the start: the ball's touches and
 // the zones it enters are the physics engine's messages, given by `contact` and `trigger`.
-public class MatchTests : JobTest
+public class MatchTests : GameTest
 {
     static MatchManager Match { get { return MatchManager.instance; } }
 
@@ -21,7 +21,7 @@ public class MatchTests : JobTest
     string GoalAgainst { get { return home ? "GolSul" : "GolNorte"; } }
 
     [Fact]
-    public void Job8AMatchRunsFromKickOffToTheNewspaper()
+    public void MatchRunsFromKickOffToTheNewspaper()
     {
         NewCareer();
         Run("click UniformSelection", "click OpenMatch");

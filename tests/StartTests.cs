@@ -6,12 +6,12 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-// The game's jobs, driven through the start as its console drives them: clicks, calls, triggers,
-// contacts and time on the scene that example/ builds. The match itself (job 8) has its own tests.
-public class StartTests : JobTest
+// The game, driven through the start as its console drives them: clicks, calls, triggers,
+// contacts and time on the scene that example/ builds. The match itself has its own tests.
+public class StartTests : GameTest
 {
     [Fact]
-    public void Job1StartShowsTheMenuWithContinueOffAndTheStoreDetail()
+    public void StartShowsTheMenuWithContinueOffAndTheStoreDetail()
     {
         Assert.Equal(GameState.InitialMenu, State);
         Assert.True(Shown("PanelInitialMenu"));
@@ -25,7 +25,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job2NewGameResetsTheCareerAndOpensTheCharacterScreen()
+    public void NewGameResetsTheCareerAndOpensTheCharacterScreen()
     {
         PlayerPrefs.SetInt("week", 9);
         PlayerPrefs.SetInt("player-goals", 4);
@@ -54,7 +54,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job3CharacterLooksAndNameGoOnToLeagueSelection()
+    public void CharacterLooksAndNameGoOnToLeagueSelection()
     {
         Run("click NewGame", "click PrevHair", "click NextSkin", "click PrevBoots", "wait 2", "click PrevHair", "type PlayerCustomizationName Pele");
         Assert.Contains("CustomCharacterObject: body 1, hair 19, shoes 9", host.Show());
@@ -66,7 +66,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job4ALeagueGivesContractOffersAndAcceptingSavesTheCareer()
+    public void ALeagueGivesContractOffersAndAcceptingSavesTheCareer()
     {
         // Offers browsed first: a new list draws its teams again and starts again at its offer 0.
         Run("click NewGame", "click TeamSelection", "click SelectLeague3", "click NextContract", "wait 2", "click NextContract");
@@ -99,7 +99,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job5ContinuingOpensTheCompetitionIntroThenTheTablesOrTheDayOffMenu()
+    public void ContinuingOpensTheCompetitionIntroThenTheTablesOrTheDayOffMenu()
     {
         NewCareer();
         foreach (int week in new[] { 7, 2, 44, 1 })
@@ -121,7 +121,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job6ChampionshipTablesShowStandingsCalendarCupAndNews()
+    public void ChampionshipTablesShowStandingsCalendarCupAndNews()
     {
         NewCareer();
         for (int league = 0; league <= 10; league++)
@@ -140,7 +140,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job7UniformSelectionFindsTheNextMatchAndSelectsKits()
+    public void UniformSelectionFindsTheNextMatchAndSelectsKits()
     {
         NewCareer();
         Run("click UniformSelection");
@@ -178,7 +178,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job9TheEndOfAMatchChangesRelationsAndPrintsTheNewspaper()
+    public void TheEndOfAMatchChangesRelationsAndPrintsTheNewspaper()
     {
         NewCareer();
         float[] before = Data.GetAllRelations();
@@ -196,7 +196,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job10InterviewAnswersChangeRelationsAndMakeTheNews()
+    public void InterviewAnswersChangeRelationsAndMakeTheNews()
     {
         NewCareer();
         Run("call GameManager.InterviewDay");
@@ -213,7 +213,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job11RelationsGoOnToPaymentsOrOnDayOneToTheAds()
+    public void RelationsGoOnToPaymentsOrOnDayOneToTheAds()
     {
         NewCareer();
         Run("click Relations", "wait 2");
@@ -229,7 +229,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job12And13ADayOffBoughtAdvancesTheWeekAndPaysThenFootagramAndPayments()
+    public void ADayOffBoughtAdvancesTheWeekAndPaysThenFootagramAndPayments()
     {
         NewCareer();
         PlayMatch(3, 0);
@@ -285,7 +285,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job14WeeksSimulateTheCompetitionsAndTheSeasonEndsWithTrophiesAndOffers()
+    public void WeeksSimulateTheCompetitionsAndTheSeasonEndsWithTrophiesAndOffers()
     {
         NewCareer();
         foreach (DataManager.Match match in Data.Matches(3))
@@ -329,7 +329,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job15ATrainingDrillsThreeRoundsDecideTheXp()
+    public void TrainingDrillsThreeRoundsDecideTheXp()
     {
         NewCareer();
         PlayerPrefs.SetInt("player-experience", 2);
@@ -354,7 +354,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job15BTrainingPauseDrillThreePassShotAndPhysio()
+    public void TrainingPauseDrillThreePassShotAndPhysio()
     {
         NewCareer();
         Run("click TrainingMenu", "click StartTraining0", "click CloseNotification", "wait 1");
@@ -400,7 +400,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job16TheStoreShowsProductsAndSellsForCoins()
+    public void TheStoreShowsProductsAndSellsForCoins()
     {
         NewCareer();
         foreach (char product in "ABCDEFGH")
@@ -439,7 +439,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job17StatsLanguageScreensAndNotifications()
+    public void StatsLanguageScreensAndNotifications()
     {
         NewCareer();
         PlayerPrefs.SetInt("player-trophy-4", 1);
@@ -469,7 +469,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job18AFootzapChatHasTwoRoundsOfAnswers()
+    public void FootzapChatHasTwoRoundsOfAnswers()
     {
         NewCareer();
         FootzapManager.Dialog dialog = FootzapManager.instance.Dialogs()[0];
@@ -490,7 +490,7 @@ public class StartTests : JobTest
     }
 
     [Fact]
-    public void Job19TheEffectsSceneSpawnsTheFireWhereAClickHitsAndMovesTheFollower()
+    public void TheEffectsSceneSpawnsTheFireWhereAClickHitsAndMovesTheFollower()
     {
         host = new Host(log, true, true);
         Vector3 start = Host.Find("Follower").transform.position;

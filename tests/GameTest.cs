@@ -5,14 +5,14 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-// The base of the tests of the game's jobs, driven through the start as its console drives them:
+// The base of the tests of the game, driven through the start as its console drives them:
 // clicks, calls, triggers, contacts and time on the scene that example/ builds.
-public abstract class JobTest
+public abstract class GameTest
 {
     protected readonly StringWriter log = new StringWriter();
     protected Host host;
 
-    protected JobTest()
+    protected GameTest()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
         PlayerPrefs.DeleteAll();
